@@ -113,6 +113,41 @@ namespace SELLEZO.p5069_62.Apl
             // bytes gives 0.
             return ((UInt32)MakeWord(data.GetRange(2, 2))) & 0xFFFF | ((UInt32)MakeWord(data.GetRange(0, 2)) & 0xFFFF) << 16;
         }
+
+        /// <summary>
+        /// 整数値をT型のサイズ分のバイト列(ビッグエンディアン)に変換
+        /// </summary>
+        public static List<byte> IntToBytes<T>(long value) where T : struct
+        {
+            int size = System.Runtime.InteropServices.Marshal.SizeOf(typeof(T));
+            List<byte> bytes = new List<byte>(size);
+            for (int i = size - 1; i >= 0; i--)
+            {
+                bytes.Add((byte)((value >> (8 * i)) & 0xFF));
+            }
+            return bytes;
+        }
+
+        /// <summary>
+        /// バイト列(ビッグエンディアン)からint値を作成
+        /// </summary>
+        public static int BitConverterToInt(List<byte> data)
+        {
+            return (int)BitConverterToLong(data);
+        }
+
+        /// <summary>
+        /// バイト列(ビッグエンディアン)からlong値を作成
+        /// </summary>
+        public static long BitConverterToLong(List<byte> data)
+        {
+            long value = 0;
+            foreach (byte b in data)
+            {
+                value = (value << 8) | b;
+            }
+            return value;
+        }
         #endregion
 
         #region ワード処理
