@@ -1,4 +1,3 @@
-using SELLEZO.p5069_62.Apl.Parameters;
 using SELLEZO.p5069_62.Ctrl;
 using System;
 using System.ComponentModel;
