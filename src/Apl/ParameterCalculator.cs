@@ -292,7 +292,7 @@ namespace SELLEZO.p5069_62.Apl
             }
             catch (Exception)
             {
-                return type == typeof(bool) ? (T)(object)true : (T)(object)0;
+                return type == typeof(bool) ? (T)(object)true : (T)(dynamic)0;
             }
 #pragma warning restore S2368
         }

@@ -5,7 +5,7 @@ using System.Collections.Generic;
 using SELLEZO.p5069_62.Ctrl;
 using SELLEZO.p5069_62.Apl;
 using SELLEZO.p5069_62.Properties;
-using MonitorData;
+using static SELLEZO.p5069_62.Apl.MonitorData;
 
 namespace SELLEZO.p5069_62.Dlg
 {
