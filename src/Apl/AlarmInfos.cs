@@ -46,11 +46,11 @@ namespace SELLEZO.p5069_62.Apl
         {
             AlarmInfos alarmInfos = null;
             var ser = new XmlSerializer(typeof(AlarmInfos));
-            var searchStr = $@"Sys";
-            var backupPath = $@"{searchStr}\{fileName}";
+            var searchStr = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Sys");
+            var backupPath = Path.Combine(searchStr, fileName);
             // The folder for the current UI language is preferred; the plain Sys file is the
             // fallback.
-            var path = $@"{searchStr}\{CultureInfo.CurrentUICulture.TwoLetterISOLanguageName}\{fileName}";
+            var path = Path.Combine(searchStr, CultureInfo.CurrentUICulture.TwoLetterISOLanguageName, fileName);
             if (File.Exists(path))
                 backupPath = path;
             if (File.Exists(backupPath))

@@ -1,6 +1,4 @@
-using System;
 using System.Globalization;
-using System.IO;
 using System.Threading;
 using SELLEZO.p5069_62.Apl;
 using Xunit;
@@ -20,23 +18,15 @@ namespace SELLEZO.p5069_62.Tests.Apl
         }
 
         /// <summary>
-        /// The shipped texts are read from Sys\&lt;language&gt;\ first and from Sys\ otherwise. The
-        /// files are put where the code's backslash paths point on this platform.
+        /// The shipped texts are read from Sys\&lt;language&gt;\ beside the program first and from
+        /// Sys\ otherwise.
         /// </summary>
         [Fact]
         public void TheTextsOfTheUiLanguageAreReadWithEnglishAsFallback()
         {
-            var shipped = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Sys");
-            var work = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString());
-            Directory.CreateDirectory(Path.Combine(work, "Sys", "ja"));
-            var directory = Environment.CurrentDirectory;
             var culture = Thread.CurrentThread.CurrentUICulture;
             try
             {
-                Environment.CurrentDirectory = work;
-                File.Copy(Path.Combine(shipped, "AlarmInfos.xml"), @"Sys\AlarmInfos.xml");
-                File.Copy(Path.Combine(shipped, "ja", "AlarmInfos.xml"), @"Sys\ja\AlarmInfos.xml");
-
                 Thread.CurrentThread.CurrentUICulture = new CultureInfo("ja");
                 Assert.Equal("過電流", AlarmInfos.Deserialize("AlarmInfos.xml").GetAlarmInfo(1).Name);
                 Thread.CurrentThread.CurrentUICulture = new CultureInfo("fr");
@@ -46,8 +36,6 @@ namespace SELLEZO.p5069_62.Tests.Apl
             finally
             {
                 Thread.CurrentThread.CurrentUICulture = culture;
-                Environment.CurrentDirectory = directory;
-                Directory.Delete(work, true);
             }
         }
     }
