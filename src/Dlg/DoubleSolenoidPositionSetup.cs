@@ -99,15 +99,15 @@ namespace SELLEZO.p5069_62.Dlg
         /// <summary>
         /// 中間復帰端　位置　数値入力
         /// </summary>
-        private SELLEZO.Forms.NumericUpDownWithColorHeader MiddlePosition;
+        protected SELLEZO.Forms.NumericUpDownWithColorHeader MiddlePosition;
         /// <summary>
         /// 中間復帰端　位置　引き出し線
         /// </summary>
-        private SELLEZO.Forms.CalloutLine calloutLine5;
+        protected SELLEZO.Forms.CalloutLine calloutLine5;
         /// <summary>
         /// 中間復帰端取得ボタン
         /// </summary>
-        private SELLEZO.Forms.EllipseCheckButton ButtonMiddleGetPos;
+        protected SELLEZO.Forms.EllipseCheckButton ButtonMiddleGetPos;
 
         public DoubleSolenoidPositionSetup()
         {

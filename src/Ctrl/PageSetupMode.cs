@@ -1,0 +1,96 @@
+using SELLEZO.p5069_62.Apl;
+using SELLEZO.Serial.Modbus.Rtu;
+using System.Collections.Generic;
+using System.Linq;
+
+namespace SELLEZO.p5069_62.Ctrl
+{
+    /// <summary>
+    /// Base of the mode setups: a row of speed charts named "Chart0", "Chart1", ... (ChartNum of
+    /// them), one per stroke direction.
+    /// </summary>
+    public class PageSetupMode : PageSetup
+    {
+        public delegate void ThrustCheckedChangedEventHandler(object sender, ModeCheckedChangedEventArgs e);
+
+        protected ThrustCheckedChangedEventHandler _checkOriginThrustCheckedChanged;
+
+        protected ThrustCheckedChangedEventHandler _checkEndThrustCheckedChanged;
+
+        public event ThrustCheckedChangedEventHandler CheckOriginThrustCheckedChanged
+        {
+            add { _checkOriginThrustCheckedChanged += value; }
+            remove { _checkOriginThrustCheckedChanged -= value; }
+        }
+
+        public event ThrustCheckedChangedEventHandler CheckEndThrustCheckedChanged
+        {
+            add { _checkEndThrustCheckedChanged += value; }
+            remove { _checkEndThrustCheckedChanged -= value; }
+        }
+
+        protected virtual int ChartNum => 0;
+
+        protected List<AdvChart> Charts => Enumerable.Range(0, ChartNum)
+            .Select(i => Controls.Find("Chart" + i, true).FirstOrDefault() as AdvChart)
+            .Where(c => c != null).ToList();
+
+        public virtual List<ErrorParams> CheckParameters()
+        {
+            return new List<ErrorParams>();
+        }
+
+        /// <summary>
+        /// Loads every chart from the register image of the new client.
+        /// </summary>
+        public override void SetClient(Client client)
+        {
+            base.SetClient(client);
+            foreach (AdvChart chart in Charts)
+            {
+                chart.SetClient(Client);
+            }
+        }
+
+        /// <summary>
+        /// True when a chart's push/positioning choice differs from the device, so positions
+        /// must be written again with the new meaning.
+        /// </summary>
+        public bool IsUpdateOperationCondition()
+        {
+            return Charts.Any(c => c.IsUpdateOperationCondition);
+        }
+
+        public void EnableCycleTimeSetup(bool enabled = true)
+        {
+            foreach (AdvChart chart in Charts)
+            {
+                chart.EnableCycleTimeSetup(Client, enabled);
+            }
+        }
+
+        public void UpdateCycleTime()
+        {
+            foreach (AdvChart chart in Charts)
+            {
+                chart.UpdateCycleTime();
+            }
+        }
+
+        public void SetFileParameter(BackupFile file)
+        {
+            foreach (AdvChart chart in Charts)
+            {
+                chart.SetFileParameter(file);
+            }
+        }
+
+        /// <summary>
+        /// Adds the chart's edits as writes to point table entry index (1040 + 16 × index).
+        /// </summary>
+        protected void AddChartUpdateList(List<UpdateList> list, AdvChart chart, int index)
+        {
+            list.AddRange(chart.GetChanges(index));
+        }
+    }
+}
