@@ -13,19 +13,25 @@ namespace SELLEZO.Forms
     /// </summary>
     public static class TopMostMessageBox
     {
+        /// <summary>
+        /// Where a test sets it, it answers every box in place of a user (text, caption, buttons)
+        /// and nothing is shown; the program never sets it.
+        /// </summary>
+        public static Func<string, string, MessageBoxButtons, DialogResult> Answer { get; set; }
+
         public static DialogResult Show(string text, string caption)
         {
-            return MessageBox.Show(text, caption);
+            return Show(text, caption, MessageBoxButtons.OK, MessageBoxIcon.None, MessageBoxDefaultButton.Button1);
         }
 
         public static DialogResult Show(string text, string caption, MessageBoxButtons buttons, MessageBoxIcon icon)
         {
-            return MessageBox.Show(text, caption, buttons, icon);
+            return Show(text, caption, buttons, icon, MessageBoxDefaultButton.Button1);
         }
 
         public static DialogResult Show(string text, string caption, MessageBoxButtons buttons, MessageBoxIcon icon, MessageBoxDefaultButton defaultButton)
         {
-            return MessageBox.Show(text, caption, buttons, icon, defaultButton);
+            return Answer != null ? Answer(text, caption, buttons) : MessageBox.Show(text, caption, buttons, icon, defaultButton);
         }
     }
 
