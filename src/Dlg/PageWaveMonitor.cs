@@ -1046,10 +1046,10 @@ namespace SELLEZO.p5069_62.Dlg
                 }
                 Thread.Sleep(1);
                 //　次のサンプリング時間まで待機
-                double after = Math.Ceiling(sw.Elapsed.TotalMilliseconds / sampling) * sampling;
+                double after = Math.Floor(sw.Elapsed.TotalMilliseconds / sampling) * sampling;
                 while (before.Equals(after))
                 {
-                    after = Math.Ceiling(sw.Elapsed.TotalMilliseconds / sampling) * sampling;
+                    after = Math.Floor(sw.Elapsed.TotalMilliseconds / sampling) * sampling;
                     Thread.Sleep(1);
                 }
             }
@@ -1485,7 +1485,20 @@ namespace SELLEZO.p5069_62.Dlg
             // Captures both charts and their check boxes as laid out in PanelChartBase.
             Bitmap bitmap = new Bitmap(this.PanelChartBase.Width, this.PanelChartBase.Height);
             this.PanelChartBase.DrawToBitmap(bitmap, rcChart);
+            // Mono's DrawToBitmap paints the control without its children, so each child is
+            // painted over it at its place.
+            DrawChildren(bitmap, this.PanelChartBase, Point.Empty);
             return bitmap;
+        }
+
+        void DrawChildren(Bitmap bitmap, Control parent, Point origin)
+        {
+            foreach (Control child in parent.Controls)
+            {
+                Rectangle bounds = new Rectangle(origin.X + child.Left, origin.Y + child.Top, child.Width, child.Height);
+                child.DrawToBitmap(bitmap, bounds);
+                DrawChildren(bitmap, child, bounds.Location);
+            }
         }
 
         /// <summary>
