@@ -133,6 +133,13 @@ namespace SELLEZO.p5069_62.Dlg
                     item.CurrentValue = Math.Min(item.ManualRange.Maximum, Math.Max(item.ManualRange.Minimum, value));
                 }
             }
+            // An Auto interval follows the range, as the page's automatic scaling would set it.
+            var interval = setup.IntervalSetup;
+            if (interval.IsAuto)
+            {
+                double value = Math.Round(setup.GetUintsFromLimit(setup.MaximumSetup.CurrentValue, setup.MinimumSetup.CurrentValue), setup.DecimalPlace, MidpointRounding.AwayFromZero);
+                interval.CurrentValue = Math.Min(interval.ManualRange.Maximum, Math.Max(interval.ManualRange.Minimum, value));
+            }
             ValueChanged?.Invoke(this, EventArgs.Empty);
         }
 
