@@ -125,6 +125,17 @@ namespace SELLEZO.Forms
         public Color SelectedTabBackColor { get; set; } = Color.FromArgb(0, 116, 190);
         public Color CheckedTabForeColor { get; set; } = Color.White;
 
+        protected override void OnSelecting(TabControlCancelEventArgs e)
+        {
+            base.OnSelecting(e);
+            // Mono takes the new index before Selecting and goes back silently when it is
+            // cancelled, so the headers are painted again.
+            if (e.Cancel)
+            {
+                Invalidate();
+            }
+        }
+
         protected override void OnDrawItem(DrawItemEventArgs e)
         {
             if (e.Index < 0 || TabCount <= e.Index)
