@@ -29,11 +29,11 @@ namespace SELLEZO.p5069_62.Dlg
         const int LogWords = 8;
         const int LogStatusOffset = 4;
 
-        readonly SubCheckButton ButtonCurrent = new SubCheckButton { Size = new Size(160, 30), Location = new Point(10, 5) };
-        readonly SubCheckButton ButtonLog = new SubCheckButton { Size = new Size(160, 30), Location = new Point(180, 5) };
-        readonly DataGridView GridAlarm = NewGrid(DockStyle.Fill);
-        readonly DataGridView GridLog = NewGrid(DockStyle.Fill);
-        readonly DataGridView GridStatus = NewGrid(DockStyle.Bottom);
+        readonly SubCheckButton ButtonCurrent = new SubCheckButton { Name = "ButtonCurrent", Size = new Size(160, 30), Location = new Point(10, 5) };
+        readonly SubCheckButton ButtonLog = new SubCheckButton { Name = "ButtonLog", Size = new Size(160, 30), Location = new Point(180, 5) };
+        readonly DataGridView GridAlarm = NewGrid("GridAlarm", DockStyle.Fill);
+        readonly DataGridView GridLog = NewGrid("GridLog", DockStyle.Fill);
+        readonly DataGridView GridStatus = NewGrid("GridStatus", DockStyle.Bottom);
 
         BasicInfos basicInfos;
         StatusAlarmInfos statusAlarmInfos;
@@ -289,10 +289,11 @@ namespace SELLEZO.p5069_62.Dlg
             return Common.GetCurrentText(new List<string> { english, japanese });
         }
 
-        static DataGridView NewGrid(DockStyle dock)
+        static DataGridView NewGrid(string name, DockStyle dock)
         {
             return new DataGridView
             {
+                Name = name,
                 Dock = dock,
                 ReadOnly = true,
                 AllowUserToAddRows = false,

@@ -123,6 +123,16 @@ namespace SELLEZO.Simulation
             }
         }
 
+        /// <summary>Sets a coil as a write from the host does.</summary>
+        public void WriteCoil(int address, bool value)
+        {
+            lock (sync)
+            {
+                coils[address] = value;
+                Evaluate();
+            }
+        }
+
         public bool ReadCoil(int address)
         {
             lock (sync)
