@@ -127,13 +127,14 @@ namespace SELLEZO.p5069_62.Tests.Dlg
             {
                 PageWaveMonitor wave = WaveTab(main);
                 Start(wave, 50);
+                var position = Find<Chart>(wave, "StatusChart").Series["SeriesPosition"];
+                Assert.True(Connected.WaitFor(() => position.Points.Count > 0));
                 // Excitation, drive permission and a drive to the end (position select 2).
                 foreach (int coil in new[] { 48, 25, 28, 17, 26 })
                 {
                     Sim.WriteCoil(coil, true);
                 }
                 Assert.True(Connected.WaitFor(() => Sim.ReadInput(27), 10000));
-                var position = Find<Chart>(wave, "StatusChart").Series["SeriesPosition"];
                 Assert.True(Connected.WaitFor(() => position.Points.Any(p => p.YValues[0] == 100)));
                 Find<Button>(wave, "ButtonStop").PerformClick();
                 Assert.True(Connected.WaitFor(() => !wave.DuringWaveMonitor));
