@@ -20,6 +20,7 @@ namespace SELLEZO.p5069_62.Tests.Apl
 
         public ParameterTests()
         {
+            Settings.Default.IsInch = false;
             client.Open("SIM1", 1);
             parameters = new Parameters { Client = client };
             parameters.Items.Add(new Parameter

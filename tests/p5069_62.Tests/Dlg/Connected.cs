@@ -3,18 +3,21 @@ using System.Threading;
 using System.Windows.Forms;
 using SELLEZO.Forms;
 using SELLEZO.p5069_62.Dlg;
+using SELLEZO.p5069_62.Properties;
 using SELLEZO.Simulation;
 
 namespace SELLEZO.p5069_62.Tests.Dlg
 {
     /// <summary>
     /// The program as the start window joins it, on the simulated controller with its starting
-    /// values; message boxes are answered OK (or Yes) unless a test answers them itself.
+    /// values and the settings' defaults; message boxes are answered OK (or Yes) unless a test
+    /// answers them itself.
     /// </summary>
     internal static class Connected
     {
         internal static DlgMain Open()
         {
+            Settings.Default.Reset();
             ActuatorController.Instance.Silent = false;
             ActuatorController.Instance.Load();
             TopMostMessageBox.Answer = (text, caption, buttons) => buttons == MessageBoxButtons.YesNo ? DialogResult.Yes : DialogResult.OK;
