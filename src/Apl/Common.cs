@@ -39,9 +39,19 @@ namespace SELLEZO.p5069_62.Apl
         /// </summary>
         public static void ApplyResources(Control ctl, string language)
         {
-            var culture = new CultureInfo(language);
+            ApplyLayout(ctl, new CultureInfo(language));
+        }
+
+        /// <summary>
+        /// The control takes its own layout size while its children take theirs, so that anchored
+        /// children keep their margins; its container is held meanwhile, then fits it again.
+        /// </summary>
+        private static void ApplyLayout(Control ctl, CultureInfo culture)
+        {
+            ctl.Parent?.SuspendLayout();
             ApplyResources(new ComponentResourceManager(ctl.GetType()), ctl, "$this", culture);
             ApplyChildren(ctl, culture);
+            ctl.Parent?.ResumeLayout();
         }
 
         private static void ApplyChildren(Control container, CultureInfo culture)
@@ -58,8 +68,7 @@ namespace SELLEZO.p5069_62.Apl
                 // other controls, whatever their base, take their container's.
                 if (child.GetType().Assembly.GetManifestResourceInfo(child.GetType().FullName + ".resources") != null)
                 {
-                    ApplyResources(new ComponentResourceManager(child.GetType()), child, "$this", culture);
-                    ApplyChildren(child, culture);
+                    ApplyLayout(child, culture);
                     ApplyResources(resources, child, child.Name, culture);
                     continue;
                 }

@@ -2,6 +2,7 @@ using SELLEZO.Forms;
 using SELLEZO.p5069_62.Apl;
 using System;
 using System.Collections.Generic;
+using System.ComponentModel;
 using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
@@ -16,6 +17,16 @@ namespace SELLEZO.p5069_62.Ctrl
     public class ParameterDataGridView : AutoScaleDataGridView
     {
         public event SetInfoHandler SetInfoEvent;
+
+        private CurrencyManager boundList;
+
+        /// <summary>
+        /// Only the designer's columns are shown, not one per property of the bound items.
+        /// </summary>
+        public ParameterDataGridView()
+        {
+            AutoGenerateColumns = false;
+        }
 
         public int EnclosedWidth { get; set; }
 
@@ -68,7 +79,7 @@ namespace SELLEZO.p5069_62.Ctrl
                 Parameter parameter = GetEditParameter(row.DataBoundItem);
                 if (parameter != null && parameter.IsComboBox && parameter.CanEdit)
                 {
-                    row.Cells[column.Index] = new DataGridViewComboBoxCell
+                    row.Cells[column.Index] = new OptionCell
                     {
                         DataSource = parameter.VisibleComboBoxes,
                         DisplayMember = nameof(Apl.ComboBox.CurrentText),
@@ -108,10 +119,32 @@ namespace SELLEZO.p5069_62.Ctrl
             SetInfo();
         }
 
+        /// <summary>
+        /// Rows are also made again when the bound list is reset (values read again), which Mono
+        /// does without this event, so the combos follow the list's resets as well.
+        /// </summary>
         protected override void OnDataBindingComplete(DataGridViewBindingCompleteEventArgs e)
         {
             base.OnDataBindingComplete(e);
             UpdateDataGridComboValue();
+            // Subscribed again after the grid's own handler, which each binding adds anew.
+            if (boundList != null)
+            {
+                boundList.ListChanged -= BoundList_ListChanged;
+            }
+            boundList = DataSource == null ? null : BindingContext?[DataSource, DataMember] as CurrencyManager;
+            if (boundList != null)
+            {
+                boundList.ListChanged += BoundList_ListChanged;
+            }
+        }
+
+        private void BoundList_ListChanged(object sender, ListChangedEventArgs e)
+        {
+            if (e.ListChangedType == ListChangedType.Reset)
+            {
+                UpdateDataGridComboValue();
+            }
         }
 
         /// <summary>
@@ -123,15 +156,41 @@ namespace SELLEZO.p5069_62.Ctrl
             e.ThrowException = false;
         }
 
+        /// <summary>
+        /// A combo cell shows the text of its option; an edited value to be written is highlighted,
+        /// one outside its limits is shown red.
+        /// </summary>
         protected override void OnCellFormatting(DataGridViewCellFormattingEventArgs e)
         {
             base.OnCellFormatting(e);
-            if (HighlightColumnIndexes?.Contains(e.ColumnIndex) == true && 0 <= e.RowIndex &&
-                GetEditParameter(Rows[e.RowIndex].DataBoundItem)?.Status == Status.Update)
+            Parameter parameter = 0 <= e.RowIndex ? GetEditParameter(Rows[e.RowIndex].DataBoundItem) : null;
+            if (parameter == null)
             {
-                e.CellStyle.BackColor = HighlightBackColor;
-                e.CellStyle.ForeColor = HighlightForeColor;
+                return;
             }
+            if (Rows[e.RowIndex].Cells[e.ColumnIndex] is DataGridViewComboBoxCell && long.TryParse(e.Value as string, out long raw))
+            {
+                e.Value = parameter.GetComboEditValue(raw);
+                e.FormattingApplied = true;
+            }
+            if (HighlightColumnIndexes?.Contains(e.ColumnIndex) == true && parameter.Status != Status.NotChanged)
+            {
+                bool update = parameter.Status == Status.Update;
+                e.CellStyle.BackColor = update ? HighlightBackColor : e.CellStyle.BackColor;
+                e.CellStyle.ForeColor = update ? HighlightForeColor : Color.Red;
+            }
+        }
+    }
+
+    /// <summary>
+    /// Combo cell of a choice parameter: the text chosen is stored as the option's value.
+    /// </summary>
+    public class OptionCell : DataGridViewComboBoxCell
+    {
+        public override object ParseFormattedValue(object formattedValue, DataGridViewCellStyle cellStyle, TypeConverter formattedValueTypeConverter, TypeConverter valueTypeConverter)
+        {
+            Apl.ComboBox option = (DataSource as List<Apl.ComboBox>)?.Find(i => i.CurrentText == formattedValue as string);
+            return option?.StrValue ?? base.ParseFormattedValue(formattedValue, cellStyle, formattedValueTypeConverter, valueTypeConverter);
         }
     }
 

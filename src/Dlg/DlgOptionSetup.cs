@@ -21,9 +21,9 @@ namespace SELLEZO.p5069_62.Dlg
         private readonly TabPage TabBasic = new TabPage { BackColor = Color.White };
         private readonly TabPage TabParameter = new TabPage { BackColor = Color.White };
         private readonly TabPage TabMainte = new TabPage { BackColor = Color.White };
-        private readonly PageOptionSetupBasic pageOptionSetupBasic = new PageOptionSetupBasic { Dock = DockStyle.Fill };
-        private readonly PageOptionSetupParameter pageOptionSetupParameter = new PageOptionSetupParameter { Dock = DockStyle.Fill };
-        private readonly PageOptionMainte pageOptionMainte = new PageOptionMainte { Dock = DockStyle.Fill };
+        internal readonly PageOptionSetupBasic pageOptionSetupBasic = new PageOptionSetupBasic { Dock = DockStyle.Fill };
+        internal readonly PageOptionSetupParameter pageOptionSetupParameter = new PageOptionSetupParameter { Dock = DockStyle.Fill };
+        internal readonly PageOptionMainte pageOptionMainte = new PageOptionMainte { Dock = DockStyle.Fill };
         private readonly FlowLayoutPanel PanelButtons = new FlowLayoutPanel { Dock = DockStyle.Bottom, Height = 44, FlowDirection = FlowDirection.RightToLeft, Padding = new Padding(6) };
         private readonly Button ButtonClose = new Button { Size = new Size(120, 30) };
         private readonly Button ButtonExport = new Button { Size = new Size(120, 30) };
@@ -173,15 +173,22 @@ namespace SELLEZO.p5069_62.Dlg
         }
 
         /// <summary>
-        /// Writes the three pages' settings, one section per tab, to a chosen text file.
+        /// The three pages' settings, one section per tab.
         /// </summary>
-        private void ButtonExport_Click(object sender, EventArgs e)
+        internal List<string> GetExportSource()
         {
             var source = new List<string>();
             source.AddRange(pageOptionSetupBasic.GetExportSource());
             source.AddRange(pageOptionSetupParameter.GetExportSource());
             source.AddRange(pageOptionMainte.GetExportSource());
+            return source;
+        }
 
+        /// <summary>
+        /// Writes the settings to a chosen text file.
+        /// </summary>
+        private void ButtonExport_Click(object sender, EventArgs e)
+        {
             using (var dialog = new SaveFileDialog
             {
                 Filter = "Text File(*.txt) | *.txt;*.TXT",
@@ -190,7 +197,7 @@ namespace SELLEZO.p5069_62.Dlg
                 RestoreDirectory = true,
             })
             {
-                FileDriver.WriteSelectTxtFile(source, dialog);
+                FileDriver.WriteSelectTxtFile(GetExportSource(), dialog);
             }
         }
 

@@ -119,6 +119,18 @@ namespace SELLEZO.Forms
             get { return this; }
         }
 
+        /// <summary>
+        /// A reset of the bound list keeps the item the list's position points to selected.
+        /// </summary>
+        protected override void SetItemsCore(System.Collections.IList value)
+        {
+            base.SetItemsCore(value);
+            if (SelectedIndex < 0 && DataManager != null && DataManager.Position < Items.Count)
+            {
+                SelectedIndex = DataManager.Position;
+            }
+        }
+
         protected override void OnDrawItem(DrawItemEventArgs e)
         {
             bool edit = (e.State & DrawItemState.ComboBoxEdit) != 0;
