@@ -268,6 +268,12 @@ namespace SELLEZO.p5069_62.Apl
 
         private bool TryGetRawEdit(out long raw)
         {
+            // The controller value as shown keeps its own raw value, though inches round it.
+            raw = RawCtrl;
+            if (StrEdit == strCtrl)
+            {
+                return true;
+            }
             raw = 0;
             if (!decimal.TryParse(StrEdit, out decimal value))
             {

@@ -107,6 +107,13 @@ namespace SELLEZO.p5069_62.Tests.Dlg
                 {
                     Find<RadioButton>(dlg.pageOptionSetupBasic, "RadioInch").Checked = true;
                     Assert.Equal("inch", Find<Label>(main.pageEasySetup, "LabelPositionUnit").Text);
+
+                    // Values rounded to inches are not taken for edits.
+                    ShowTab(dlg.pageOptionSetupParameter);
+                    DataGridViewRow area = Row(dlg.pageOptionSetupParameter, "ParamDataGridView", 0x6A);
+                    Assert.Equal(new object[] { "0.039", "inch" }, new[] { area.Cells[2].Value, area.Cells[3].Value });
+                    Assert.All(Find<DataGridView>(dlg.pageOptionSetupParameter, "ParamDataGridView").Rows.Cast<DataGridViewRow>(),
+                        r => Assert.Equal(Status.NotChanged, ((Parameter)r.DataBoundItem).Status));
                     Find<RadioButton>(dlg.pageOptionSetupBasic, "RadioMm").Checked = true;
                     Assert.Equal("mm", Find<Label>(main.pageEasySetup, "LabelPositionUnit").Text);
                 });
