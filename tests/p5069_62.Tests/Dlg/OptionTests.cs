@@ -106,15 +106,21 @@ namespace SELLEZO.p5069_62.Tests.Dlg
                 InOptions(main, dlg =>
                 {
                     Find<RadioButton>(dlg.pageOptionSetupBasic, "RadioInch").Checked = true;
-                    Assert.Equal("inch", Find<Label>(main.pageEasySetup, "LabelPositionUnit").Text);
+                    try
+                    {
+                        Assert.Equal("inch", Find<Label>(main.pageEasySetup, "LabelPositionUnit").Text);
 
-                    // Values rounded to inches are not taken for edits.
-                    ShowTab(dlg.pageOptionSetupParameter);
-                    DataGridViewRow area = Row(dlg.pageOptionSetupParameter, "ParamDataGridView", 0x6A);
-                    Assert.Equal(new object[] { "0.039", "inch" }, new[] { area.Cells[2].Value, area.Cells[3].Value });
-                    Assert.All(Find<DataGridView>(dlg.pageOptionSetupParameter, "ParamDataGridView").Rows.Cast<DataGridViewRow>(),
-                        r => Assert.Equal(Status.NotChanged, ((Parameter)r.DataBoundItem).Status));
-                    Find<RadioButton>(dlg.pageOptionSetupBasic, "RadioMm").Checked = true;
+                        // Values rounded to inches are not taken for edits.
+                        ShowTab(dlg.pageOptionSetupParameter);
+                        DataGridViewRow area = Row(dlg.pageOptionSetupParameter, "ParamDataGridView", 0x6A);
+                        Assert.Equal(new object[] { "0.039", "inch" }, new[] { area.Cells[2].Value, area.Cells[3].Value });
+                        Assert.All(Find<DataGridView>(dlg.pageOptionSetupParameter, "ParamDataGridView").Rows.Cast<DataGridViewRow>(),
+                            r => Assert.Equal(Status.NotChanged, ((Parameter)r.DataBoundItem).Status));
+                    }
+                    finally
+                    {
+                        Find<RadioButton>(dlg.pageOptionSetupBasic, "RadioMm").Checked = true;
+                    }
                     Assert.Equal("mm", Find<Label>(main.pageEasySetup, "LabelPositionUnit").Text);
                 });
             }
@@ -201,9 +207,15 @@ namespace SELLEZO.p5069_62.Tests.Dlg
                 InOptions(main, dlg =>
                 {
                     Find<CheckBox>(dlg.pageOptionSetupBasic, "ChkHint").Checked = false;
-                    Assert.False(((ToolTip)hint.GetValue(main.pageMonitor)).Active);
-                    Assert.False(((ToolTip)hint.GetValue(dlg.pageOptionMainte)).Active);
-                    Find<CheckBox>(dlg.pageOptionSetupBasic, "ChkHint").Checked = true;
+                    try
+                    {
+                        Assert.False(((ToolTip)hint.GetValue(main.pageMonitor)).Active);
+                        Assert.False(((ToolTip)hint.GetValue(dlg.pageOptionMainte)).Active);
+                    }
+                    finally
+                    {
+                        Find<CheckBox>(dlg.pageOptionSetupBasic, "ChkHint").Checked = true;
+                    }
                     Assert.True(((ToolTip)hint.GetValue(main.pageMonitor)).Active);
                 });
             }
