@@ -31,6 +31,13 @@ namespace SELLEZO.p5069_62.Ctrl
 
         protected virtual int ChartNum => 0;
 
+        /// <summary>
+        /// A setup is shown inside a page and leaves the link to the page's polling.
+        /// </summary>
+        protected override void OnVisibleChanged()
+        {
+        }
+
         protected List<AdvChart> Charts => Enumerable.Range(0, ChartNum)
             .Select(i => Controls.Find("Chart" + i, true).FirstOrDefault() as AdvChart)
             .Where(c => c != null).ToList();

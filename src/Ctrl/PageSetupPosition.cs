@@ -45,6 +45,13 @@ namespace SELLEZO.p5069_62.Ctrl
         protected decimal CurrentPosition => Client.Register.ReadDWord(36864) / 100M;
 
         /// <summary>
+        /// A setup is shown inside a page and leaves the link to the page's polling.
+        /// </summary>
+        protected override void OnVisibleChanged()
+        {
+        }
+
+        /// <summary>
         /// Loads the positions from the register image (committed) and shows the push panels of
         /// the ends whose thrust is set.
         /// </summary>

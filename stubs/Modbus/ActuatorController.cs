@@ -214,6 +214,11 @@ namespace SELLEZO.Simulation
                     {
                         registers[address + i] = (ushort)(request[7 + 2 * i] << 8 | request[8 + 2 * i]);
                     }
+                    if (address <= 0x9100 && 0x9100 < address + count)
+                    {
+                        // Every write of the start word is a new command, even of the same value.
+                        lastCommand = 0;
+                    }
                     reply.AddRange(request.Skip(2).Take(4));
                     break;
                 case 0x08:
@@ -261,8 +266,10 @@ namespace SELLEZO.Simulation
             {
                 moving = false;
             }
-            else if (coils[26] && !lastDrive && permitted)
+            else if (coils[26] && !lastDrive)
             {
+                // Excitation is enough: a stroke's next leg may start while the program's image
+                // still shows the permission (input 26) it has just given back with coil 28.
                 int select = Enumerable.Range(0, 8).Sum(bit => coils[16 + bit] ? 1 << bit : 0);
                 Start(0x400 + 0x10 * select + 2, registers[0x401 + 0x10 * select]);
             }
