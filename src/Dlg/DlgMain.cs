@@ -157,10 +157,18 @@ namespace SELLEZO.p5069_62.Dlg
 
         protected override void OnFormClosed(FormClosedEventArgs e)
         {
-            client.CyclicMessageFrames = null;
-            client.Close();
             Settings.Default.Save();
             base.OnFormClosed(e);
+        }
+
+        protected override void Dispose(bool disposing)
+        {
+            // The link ends with the window, whether or not it was shown and closed.
+            if (disposing)
+            {
+                client.Close();
+            }
+            base.Dispose(disposing);
         }
     }
 }
