@@ -2,6 +2,7 @@ using SELLEZO.p5069_62.Apl;
 using SELLEZO.Serial.Modbus.Rtu;
 using System.Collections.Generic;
 using System.Linq;
+using static SELLEZO.p5069_62.Apl.MonitorData;
 
 namespace SELLEZO.p5069_62.Ctrl
 {
@@ -30,6 +31,36 @@ namespace SELLEZO.p5069_62.Ctrl
         }
 
         protected virtual int ChartNum => 0;
+
+        /// <summary>
+        /// Input errors of one chart's stroke: speed below the lower limit (word 78); when
+        /// pushing, push speed above the speed or below the lower limit.
+        /// </summary>
+        protected List<ErrorParams> CheckParameter(AdvChart control, ParamDirection dir)
+        {
+            List<ErrorParams> errors = new List<ErrorParams>();
+
+            // Register word 78 is the device's lower speed limit. A speed equal to it passes; only
+            // a lower speed is an error.
+            if (control.TextVelocity.EditValue < Client.Register.ReadWord<uint>(78u))
+            {
+                errors.Add(new ErrorParams(dir, InputErrorTypes.SpeedLtSpeedLowLimit));
+            }
+            // Push speed is checked only in pushing mode. It must not exceed the speed or fall
+            // below the lower limit, so one chart can report three errors.
+            if (control.OperationMode == OperationMode.Pushing)
+            {
+                if (control.TextVelocity.EditValue < control.TextPushSpeed.Value)
+                {
+                    errors.Add(new ErrorParams(dir, InputErrorTypes.SpeedLtPushSpeed));
+                }
+                if (control.TextPushSpeed.Value < Client.Register.ReadWord<uint>(78u))
+                {
+                    errors.Add(new ErrorParams(dir, InputErrorTypes.PushSpeedLtSpeedLowLimit));
+                }
+            }
+            return errors;
+        }
 
         /// <summary>
         /// A setup is shown inside a page and leaves the link to the page's polling.

@@ -42,31 +42,6 @@ namespace SELLEZO.p5069_62.Dlg
 			return errors;
 		}
 
-		/// <summary>
-		/// The same rules as the double solenoid charts: speed not below the lower limit (word 78);
-		/// when pushing, the push speed between the lower limit and the speed.
-		/// </summary>
-		private List<ErrorParams> CheckParameter(AdvChart control, ParamDirection dir)
-		{
-			List<ErrorParams> errors = new List<ErrorParams>();
-			if (control.TextVelocity.EditValue < Client.Register.ReadWord<uint>(78u))
-			{
-				errors.Add(new ErrorParams(dir, InputErrorTypes.SpeedLtSpeedLowLimit));
-			}
-			if (control.OperationMode == OperationMode.Pushing)
-			{
-				if (control.TextVelocity.EditValue < control.TextPushSpeed.Value)
-				{
-					errors.Add(new ErrorParams(dir, InputErrorTypes.SpeedLtPushSpeed));
-				}
-				if (control.TextPushSpeed.Value < Client.Register.ReadWord<uint>(78u))
-				{
-					errors.Add(new ErrorParams(dir, InputErrorTypes.PushSpeedLtSpeedLowLimit));
-				}
-			}
-			return errors;
-		}
-
 		public override void ApplyCulture()
 		{
 			var resources = new ComponentResourceManager(GetType());

@@ -43,32 +43,6 @@ namespace SELLEZO.p5069_62.Dlg
 			return errors;
 		}
 
-		private List<ErrorParams> CheckParameter(AdvChart control, ParamDirection dir)
-		{
-			List<ErrorParams> errors = new List<ErrorParams>();
-
-			// Register word 78 is the device's lower speed limit. A speed equal to it passes; only
-			// a lower speed is an error.
-			if (control.TextVelocity.EditValue < Client.Register.ReadWord<uint>(78u))
-			{
-				errors.Add(new ErrorParams(dir, InputErrorTypes.SpeedLtSpeedLowLimit));
-			}
-			// Push speed is checked only in pushing mode. It must not exceed the speed or fall
-			// below the lower limit, so one chart can report three errors.
-			if (control.OperationMode == OperationMode.Pushing)
-			{
-				if (control.TextVelocity.EditValue < control.TextPushSpeed.Value)
-				{
-					errors.Add(new ErrorParams(dir, InputErrorTypes.SpeedLtPushSpeed));
-				}
-				if (control.TextPushSpeed.Value < Client.Register.ReadWord<uint>(78u))
-				{
-					errors.Add(new ErrorParams(dir, InputErrorTypes.PushSpeedLtSpeedLowLimit));
-				}
-			}
-			return errors;
-		}
-
 		public override void ApplyCulture()
 		{
 			var resources = new ComponentResourceManager(GetType());
