@@ -6,7 +6,6 @@ using System.Collections.Generic;
 using System.Data;
 using System.Drawing;
 using System.Linq;
-using System.Threading;
 using System.Windows.Forms;
 
 namespace SELLEZO.p5069_62.Ctrl
@@ -231,16 +230,15 @@ namespace SELLEZO.p5069_62.Ctrl
 
         public void UpdateUnit()
         {
-            bool ja = Thread.CurrentThread.CurrentUICulture.TwoLetterISOLanguageName == "ja";
-            string speedUnit = "[" + Unit.CurrentUnitName + "/s]";
+            string speedUnit = " [" + Unit.CurrentUnitName + "/s]";
             var unit = Unit.CurrentUnit == Unit.UnitType.Inch ? SELLEZO.Forms.NumericUpDown.DisplayUnit.inch : SELLEZO.Forms.NumericUpDown.DisplayUnit.mm;
             TextVelocity.Unit = unit;
             TextPushSpeed.Unit = unit;
-            TextVelocity.Text = (ja ? "速度 " : "Speed ") + speedUnit;
-            CheckThrust.Text = ja ? "押し当て" : "Push";
-            LabelPushSpeed.Text = (ja ? "押し当て速度 " : "Push speed ") + speedUnit;
-            LabelThrust.Text = ja ? "押し当て推力 [%]" : "Push thrust [%]";
-            LabelCycleTime.Text = ja ? "移動時間 [s]" : "Stroke time [s]";
+            TextVelocity.Text = Properties.Resources.AdvChartSpeed + speedUnit;
+            CheckThrust.Text = Properties.Resources.AdvChartPush;
+            LabelPushSpeed.Text = Properties.Resources.AdvChartPushSpeed + speedUnit;
+            LabelThrust.Text = Properties.Resources.AdvChartThrust;
+            LabelCycleTime.Text = Properties.Resources.AdvChartCycleTime;
         }
 
         public void ApplyDpi()

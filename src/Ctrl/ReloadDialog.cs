@@ -1,7 +1,6 @@
 using SELLEZO.Serial.Modbus;
 using System;
 using System.Drawing;
-using System.Threading;
 using System.Threading.Tasks;
 using System.Windows.Forms;
 
@@ -45,10 +44,9 @@ namespace SELLEZO.p5069_62.Ctrl
             }
             this.client = client;
             client.IsOffline = true;
-            bool ja = Thread.CurrentThread.CurrentUICulture.TwoLetterISOLanguageName == "ja";
-            Text = ja ? "再接続" : "Reconnect";
-            LabelMessage.Text = ja ? "通信が途切れました。再接続しています…" : "The link was lost. Reconnecting...";
-            ButtonCancel.Text = ja ? "キャンセル" : "Cancel";
+            Text = Properties.Resources.DlgReloadTitle;
+            LabelMessage.Text = Properties.Resources.DlgReloadMessage;
+            ButtonCancel.Text = Properties.Resources.DlgReloadButtonCancel;
             RetryTimer.Start();
             DialogResult result = ShowDialog();
             RetryTimer.Stop();

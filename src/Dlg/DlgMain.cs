@@ -1,6 +1,5 @@
 using System;
 using System.Drawing;
-using System.Threading;
 using System.Windows.Forms;
 using SELLEZO.Forms;
 using SELLEZO.p5069_62.Apl;
@@ -116,9 +115,8 @@ namespace SELLEZO.p5069_62.Dlg
 
         private void SetMenuText()
         {
-            bool ja = Thread.CurrentThread.CurrentUICulture.TwoLetterISOLanguageName == "ja";
-            ButtonSetup.Text = ja ? "設定" : "Setup";
-            ButtonMonitor.Text = ja ? "モニタ" : "Monitor";
+            ButtonSetup.Text = Resources.DlgMainButtonSetup;
+            ButtonMonitor.Text = Resources.DlgMainButtonMonitor;
         }
 
         private void PageEasySetup_ChangePage(object sender, ChangePageEventArgs e)

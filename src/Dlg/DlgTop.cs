@@ -17,7 +17,7 @@ namespace SELLEZO.p5069_62.Dlg
     public class DlgTop : Form
     {
         private readonly System.Windows.Forms.ComboBox ComboPort = new System.Windows.Forms.ComboBox { Location = new Point(110, 20), Width = 150 };
-        private readonly System.Windows.Forms.NumericUpDown NumericStation = new System.Windows.Forms.NumericUpDown { Location = new Point(110, 55), Width = 150, Minimum = 1, Maximum = 247 };
+        private readonly SELLEZO.Forms.NumericUpDown NumericStation = new SELLEZO.Forms.NumericUpDown { Location = new Point(110, 55), Width = 150, Minimum = 1, Maximum = 247 };
         private readonly Button ButtonConnect = new Button { Location = new Point(110, 95), Size = new Size(150, 32) };
         private readonly Label LabelPort = new Label { Location = new Point(15, 23), AutoSize = true };
         private readonly Label LabelStation = new Label { Location = new Point(15, 58), AutoSize = true };
@@ -30,16 +30,23 @@ namespace SELLEZO.p5069_62.Dlg
             MaximizeBox = false;
             StartPosition = FormStartPosition.CenterScreen;
             ClientSize = new Size(290, 175);
-            bool ja = Properties.Resources.Culture?.TwoLetterISOLanguageName == "ja";
-            LabelPort.Text = ja ? "ポート" : "Port";
-            LabelStation.Text = ja ? "局番" : "Station";
-            ButtonConnect.Text = ja ? "接続" : "Connect";
             LabelVersion.Text = "Ver. " + Mac.AppliVersion;
             ComboPort.Items.AddRange(Client.GetPortNames());
             ComboPort.SelectedIndex = 0;
             ButtonConnect.Click += ButtonConnect_Click;
             AcceptButton = ButtonConnect;
             Controls.AddRange(new Control[] { LabelPort, ComboPort, LabelStation, NumericStation, ButtonConnect, LabelVersion });
+        }
+
+        /// <summary>
+        /// The texts follow the language chosen in the options each time the window is shown.
+        /// </summary>
+        protected override void OnVisibleChanged(EventArgs e)
+        {
+            LabelPort.Text = Resources.DlgTopLabelPort;
+            LabelStation.Text = Resources.DlgTopLabelStation;
+            ButtonConnect.Text = Resources.DlgTopButtonConnect;
+            base.OnVisibleChanged(e);
         }
 
         /// <summary>

@@ -84,6 +84,14 @@ namespace SELLEZO.Forms
             }
         }
 
+        // Windows takes the typed text when the focus leaves. Mono only takes it while it counts the
+        // text as a user edit, which it misses after a refresh that left the text unchanged.
+        protected override void OnLostFocus(EventArgs e)
+        {
+            ValidateEditText();
+            base.OnLostFocus(e);
+        }
+
         protected override void ValidateEditText()
         {
             if (_unit != DisplayUnit.inch)
@@ -187,13 +195,15 @@ namespace SELLEZO.Forms
 
         /// <summary>
         /// Sets the range and the value (clamped into the range) without raising ValueChanged.
-        /// Either bound may be decimal.MinValue/MaxValue for "none".
+        /// A bound given as decimal.MinValue/MaxValue keeps the control's present bound.
         /// </summary>
         public void SetNumericLimit(decimal value, decimal maximum, decimal minimum, bool isCommit)
         {
             _isSettingLimit = true;
             try
             {
+                minimum = minimum == decimal.MinValue ? _numeric.Minimum : minimum;
+                maximum = maximum == decimal.MaxValue ? _numeric.Maximum : maximum;
                 _numeric.Minimum = decimal.MinValue;
                 _numeric.Maximum = maximum;
                 _numeric.Minimum = minimum;

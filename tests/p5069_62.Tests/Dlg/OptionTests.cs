@@ -158,6 +158,19 @@ namespace SELLEZO.p5069_62.Tests.Dlg
                     });
                     Settings.Default.Reload();
                     Assert.Equal("ja", Settings.Default.Language);
+
+                    // An upload ends on the link's thread; its captions keep the chosen language.
+                    Settings.Default.IsShowUpDownloadMessage = false;
+                    Sim.WriteRegister(1057, 70);
+                    Find<Button>(main.pageEasySetup, "ButtonUpload").PerformClick();
+                    var velocity = Find<AdvChart>(Find<Control>(main.pageEasySetup, "doubleSolenoidModeSetup1"), "Chart0").TextVelocity;
+                    Assert.True(Connected.WaitFor(() => velocity.EditValue == 70M));
+                    Assert.Equal("速度 [mm/s]", velocity.Text);
+                }
+                using (var top = new DlgTop())
+                {
+                    top.Show();
+                    Assert.Equal("接続", top.Controls.OfType<Button>().Single().Text);
                 }
             }
             finally

@@ -58,6 +58,13 @@ namespace SELLEZO.p5069_62.Tests.Dlg
                 .Invoke(button, new object[] { new MouseEventArgs(MouseButtons.Left, 1, 1, 1, 0) });
         }
 
+        /// <summary>Text typed into a box, then the focus leaves it.</summary>
+        static void Type(System.Windows.Forms.NumericUpDown box, string text)
+        {
+            box.Text = text;
+            typeof(Control).GetMethod("OnLostFocus", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(box, new object[] { EventArgs.Empty });
+        }
+
         static void Click(Control button)
         {
             Assert.True(Connected.WaitFor(() => button.Enabled), button.Name + " stays disabled");
@@ -159,6 +166,19 @@ namespace SELLEZO.p5069_62.Tests.Dlg
                 Assert.Equal(9000, Sim.ReadDWord(1058));
                 Assert.Equal(120, Sim.ReadRegister(1057));
                 Assert.Empty(page.GetChanges());
+            }
+        }
+
+        [Fact]
+        public void AnEndPastTheStrokeMaximumIsClampedToIt()
+        {
+            using (DlgMain main = Connected.Show())
+            {
+                var end = Field(main.pageEasySetup, "doubleSolenoidPositionSetup1", "EndPosition");
+                // An edit first sets the limits that the two positions put on each other.
+                end.Numeric.Value = 90;
+                Type(end.Numeric, "150");
+                Assert.Equal(100M, end.EditValue);
             }
         }
 
@@ -320,7 +340,10 @@ namespace SELLEZO.p5069_62.Tests.Dlg
             {
                 var page = main.pageEasySetup;
                 Find<SELLEZO.Forms.RadioButton>(page, "RadioInching").Checked = true;
-                Find<SELLEZO.Forms.NumericUpDown>(page, "TextDistance").Value = 5;
+                // A typed distance is taken when the focus leaves, a corrected one too.
+                var distance = Find<SELLEZO.Forms.NumericUpDown>(page, "TextDistance");
+                Type(distance, "2.00");
+                Type(distance, "5.00");
                 Press(Find(page, "ButtonJogP"));
                 WaitStop(page, 500);
                 Press(Find(page, "ButtonJogP"));
