@@ -47,7 +47,7 @@ namespace SELLEZO.p5069_62.Dlg
         private readonly BindingSource listDatas = new BindingSource();
         private Parameters parameterDataBase;
         private readonly AlarmInfos currentAlarm = new AlarmInfos();
-        internal readonly DlgOptionSetup dlgOptionSetup = new DlgOptionSetup();
+        private readonly DlgOptionSetup dlgOptionSetup = new DlgOptionSetup();
         /// <summary>
         /// Consecutive failed polls. It is shared by the cyclic and observe handlers and reset to 0
         /// on any good reply or when the link is declared offline.

@@ -21,7 +21,7 @@ namespace System.Windows.Forms.DataVisualization.Charting
 
     public enum SeriesChartType
     {
-        Point, FastPoint, Line, FastLine, StepLine, Area
+        FastPoint, Line, StepLine
     }
 
     public enum ChartDashStyle
@@ -31,7 +31,7 @@ namespace System.Windows.Forms.DataVisualization.Charting
 
     public enum MarkerStyle
     {
-        None, Square, Circle, Diamond, Triangle, Cross
+        None, Square
     }
 
     public enum ChartValueType
@@ -70,11 +70,6 @@ namespace System.Windows.Forms.DataVisualization.Charting
     public enum ChartElementType
     {
         Nothing, PlottingArea, Axis, AxisLabels, AxisTitle
-    }
-
-    public enum ChartImageFormat
-    {
-        Png, Jpeg, Bmp, Gif, Tiff
     }
 
     /// <summary>An element found by name in the chart's collections.</summary>
@@ -338,8 +333,6 @@ namespace System.Windows.Forms.DataVisualization.Charting
 
         internal bool Shown => Enabled == AxisEnabled.True || Enabled == AxisEnabled.Auto && (AxisName == AxisName.X || AxisName == AxisName.Y);
 
-        public double ValueToPixelPosition(double axisValue) => ToPixel(axisValue, area.PlotRectangle(area.Chart?.ClientSize ?? Size.Empty));
-
         double Span => Maximum - Minimum > 0 ? Maximum - Minimum : 1;
 
         internal float ToPixel(double value, RectangleF plot)
@@ -537,9 +530,6 @@ namespace System.Windows.Forms.DataVisualization.Charting
             Add(point);
             return Count - 1;
         }
-
-        /// <summary>X is the point's number, from 1.</summary>
-        public int AddY(params object[] yValue) => AddXY(Count + 1, yValue);
 
         static double ToDouble(object value) => value == null || value is DBNull ? 0 : Convert.ToDouble(value, CultureInfo.InvariantCulture);
 

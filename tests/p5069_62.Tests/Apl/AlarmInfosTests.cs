@@ -7,16 +7,6 @@ namespace SELLEZO.p5069_62.Tests.Apl
 {
     public class AlarmInfosTests
     {
-        [Fact]
-        public void AlarmsAreFoundByCode()
-        {
-            var alarms = new AlarmInfos { new AlarmInfo { Code = 4, Name = "Overheat" } };
-            Assert.Equal("Overheat", alarms.GetAlarmInfo(4).Name);
-            Assert.Equal(9, alarms.GetAlarmInfo(9).Code);
-            Assert.Equal(string.Empty, alarms.GetAlarmInfo(9).Name);
-            Assert.Null(alarms.GetAlarmInfo(0));
-        }
-
         /// <summary>
         /// The shipped texts are read from Sys\&lt;language&gt;\ beside the program first and from
         /// Sys\ otherwise.

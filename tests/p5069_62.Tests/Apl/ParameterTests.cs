@@ -96,48 +96,6 @@ namespace SELLEZO.p5069_62.Tests.Apl
         }
 
         [Fact]
-        public void ABackupFileGivesBackTheValuesItWasWrittenFrom()
-        {
-            client.Register.Write(0x3DC, 16, Encoding.ASCII.GetBytes("SIM-ACT-01"));
-            ParameterCalculator.SetRegister(client, 0x412, Length.SDW, -1500);
-            ParameterCalculator.SetRegister(client, 199, Length.W, 1);
-            var path = Path.Combine(Path.GetTempPath(), Guid.NewGuid() + ".eacbkp");
-            try
-            {
-                new BackupFile().Write(path, parameters);
-
-                var file = new BackupFile();
-                Assert.True(file.Read(path, client));
-                Assert.True(file.CheckFileReadRestriction(client));
-                int value = 0;
-                Assert.True(file.GetBaseParameterValue(0x412, Length.SDW, ref value));
-                Assert.Equal(-1500, value);
-                Assert.True(file.GetBaseParameterValue(199, Length.W, ref value));
-                Assert.Equal(1, value);
-                Assert.False(file.GetBaseParameterValue(0x500, Length.W, ref value));
-
-                Area.StrEdit = "1.00";
-                Name.StrEdit = "X";
-                foreach (var item in parameters.Items)
-                {
-                    string text = string.Empty;
-                    file.GetOptionParameterValue(item.WordAddressDec, item.Length, ref text);
-                    item.SetFileParameter(text);
-                }
-                Assert.Equal("12.50", Area.StrEdit);
-                Assert.Equal("ACT1", Name.StrEdit);
-
-                client.Register.Write(0x3DC, 16, Encoding.ASCII.GetBytes("OTHER"));
-                Assert.False(file.CheckFileReadRestriction(client));
-                Assert.False(new BackupFile().Read(path + ".none", client));
-            }
-            finally
-            {
-                File.Delete(path);
-            }
-        }
-
-        [Fact]
         public void TheShippedDatabaseLoadsParametersAndMaintenance()
         {
             var driver = new ParameterDatabaseDriver

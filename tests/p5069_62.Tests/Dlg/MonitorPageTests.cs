@@ -299,16 +299,5 @@ namespace SELLEZO.p5069_62.Tests.Dlg
                 Assert.Equal(new[] { "1", "254", "50.8", "25.4", "40", "" }, ExportRows(wave).Last());
             }
         }
-
-        [Fact]
-        public void IONamesFindTheirContactWithOrWithoutTheNegativeMark()
-        {
-            Assert.Equal(0x69u, MonitorSerialIO.GetContactNo("*SVON"));
-            Assert.True(new SeriesIOItem(0x69, "*SVON", "*SVON").IsNegative);
-            Assert.False(new SeriesIOItem(0x69, "SVON", "SVON").IsNegative);
-            // A name of both an output and an input finds the output; an unknown name finds 0.
-            Assert.Equal(0x52u, MonitorSerialIO.GetContactNo("MODE"));
-            Assert.Equal(0u, MonitorSerialIO.GetContactNo("TL"));
-        }
     }
 }

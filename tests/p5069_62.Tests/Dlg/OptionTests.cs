@@ -33,7 +33,7 @@ namespace SELLEZO.p5069_62.Tests.Dlg
         /// </summary>
         private static void InOptions(DlgMain main, Action<DlgOptionSetup> steps, string button = "ButtonOption")
         {
-            DlgOptionSetup dlg = main.pageEasySetup.dlgOptionSetup;
+            DlgOptionSetup dlg = null;
             Control open = main.pageEasySetup.Controls.Find(button, true)[0];
             Assert.True(Connected.WaitFor(() => open.Enabled));
             Exception error = null;
@@ -41,7 +41,7 @@ namespace SELLEZO.p5069_62.Tests.Dlg
             {
                 try
                 {
-                    Assert.True(Connected.WaitFor(() => dlg.Visible));
+                    Assert.True(Connected.WaitFor(() => (dlg = Application.OpenForms.OfType<DlgOptionSetup>().FirstOrDefault(f => f.Visible)) != null));
                     steps(dlg);
                 }
                 catch (Exception ex)
@@ -50,7 +50,7 @@ namespace SELLEZO.p5069_62.Tests.Dlg
                 }
                 finally
                 {
-                    dlg.Close();
+                    dlg?.Close();
                 }
             }));
             ((Button)open).PerformClick();

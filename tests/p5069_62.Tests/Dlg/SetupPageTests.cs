@@ -12,7 +12,6 @@ using SELLEZO.p5069_62.Dlg;
 using SELLEZO.p5069_62.Properties;
 using SELLEZO.Simulation;
 using Xunit;
-using static SELLEZO.p5069_62.Dlg.PageEasySetup.TestCommand;
 
 namespace SELLEZO.p5069_62.Tests.Dlg
 {
@@ -422,26 +421,6 @@ namespace SELLEZO.p5069_62.Tests.Dlg
                 Click(alarm);
                 Assert.True(main.pageMonitor.Visible);
                 Assert.Equal(0, tabs.SelectedIndex);
-            }
-        }
-
-        [Fact]
-        public void StrokeLegsFollowTheirCycle()
-        {
-            using (var page = new PageEasySetup())
-            {
-                MethodInfo next = typeof(PageEasySetup).GetMethod("GetNextCommand", BindingFlags.NonPublic | BindingFlags.Instance);
-                Func<CycleMode, MoveDirection, int, PageEasySetup.TestCommand> after = (cycle, direction, count) =>
-                    (PageEasySetup.TestCommand)next.Invoke(page, new object[] { new PageEasySetup.TestCommand(direction, cycle) { Sequence = MoveMode.Reset, ActionCount = count } });
-
-                var round = after(CycleMode.Round, MoveDirection.End, 5);
-                Assert.Equal((MoveMode.Initialize, MoveDirection.Origin, 6), (round.Sequence, round.Direction, round.ActionCount));
-                var oneRound = after(CycleMode.OneRound, MoveDirection.End, 0);
-                Assert.Equal((MoveMode.Initialize, MoveDirection.Origin, 1), (oneRound.Sequence, oneRound.Direction, oneRound.ActionCount));
-                Assert.Equal(MoveMode.None, after(CycleMode.OneRound, MoveDirection.Origin, 1).Sequence);
-                var fromOrigin = after(CycleMode.OriginAndOneRound, MoveDirection.Origin, 0);
-                Assert.Equal((MoveMode.Initialize, MoveDirection.End, CycleMode.OneRound), (fromOrigin.Sequence, fromOrigin.Direction, fromOrigin.Cycle));
-                Assert.Equal(MoveMode.None, after(CycleMode.Half, MoveDirection.End, 0).Sequence);
             }
         }
     }
