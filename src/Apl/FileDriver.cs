@@ -24,21 +24,23 @@ namespace SELLEZO.p5069_62.Apl
             // T must be a public type XmlSerializer can handle; constructing the serializer for an
             // unsupported type throws here, before the file is opened.
             var serializer = new XmlSerializer(typeof(T));
-            // The file is opened with overwrite and UTF-8 without a BOM, matching the reader in
-            // ReadFile; an existing file is truncated even if serialization then fails.
-            using (var sw = new StreamWriter(filename, false, new UTF8Encoding(false)))
+            // The data is serialized in UTF-8 without a BOM, matching the reader in ReadFile, into
+            // memory first, so a failed save leaves an existing file as it was.
+            var buffer = new MemoryStream();
+            using (var sw = new StreamWriter(buffer, new UTF8Encoding(false)))
             {
 
-                // Serialization errors are swallowed, so a failed save leaves a truncated or
-                // partial file and the caller gets no indication.
+                // As with the other writers, a failure is reported to the user here.
                 try
                 {
                     serializer.Serialize(sw, datas);
-
+                    sw.Flush();
+                    File.WriteAllBytes(filename, buffer.ToArray());
                 }
                 catch (Exception)
                 {
                     serializer = null;
+                    TopMostMessageBox.Show(Properties.Resources.MsgErrorFileWrite, Properties.Resources.MsgErrorTitle, MessageBoxButtons.OK, MessageBoxIcon.Warning);
                 }
             }
 

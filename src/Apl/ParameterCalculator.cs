@@ -687,9 +687,9 @@ namespace SELLEZO.p5069_62.Apl
 
             if (text.Contains(logicalFlg))
             {
-                // Starting from all ones lets the first & keep the first operand; for | the start
-                // value already has every low 63 bits set, so the result stays long.MaxValue.
-                long resultValue = long.MaxValue;
+                // Starting from all ones lets the first & keep the first operand, and starting
+                // from zero lets the first | keep it.
+                long resultValue = logicalFlg == '&' ? long.MaxValue : 0;
                 var splitTexts = text.Split(logicalFlg);
                 for (int i = 0; i < splitTexts.Length; i++)
                 {

@@ -58,7 +58,7 @@ namespace SELLEZO.p5069_62.Dlg
         /// so readers use ?. where it may not be set yet.
         /// </summary>
         private TestCommand testCommand;
-        private readonly MonitorData monitorData = new MonitorData();
+        private readonly MonitorData monitorData;
         /// <summary>
         /// True while a stroke or jog owns the buttons. UpdateCheckButtonControls reuses it so a
         /// poll with no alarm or warning change keeps the buttons in their current locked or
@@ -81,8 +81,7 @@ namespace SELLEZO.p5069_62.Dlg
             ApplyDpi(this);
             InitComboSlave();
 
-            // Replaces the instance created by the field initializer. Dispose releases whichever
-            // instance is current.
+            // The one instance of the page, released by Dispose.
             monitorData = new MonitorData();
 
             dlgOptionSetup.UpdatedUnit += OnUpdateUnit;
@@ -1709,7 +1708,7 @@ namespace SELLEZO.p5069_62.Dlg
         /// </summary>
         private void ButtonJog_MouseUp(object sender, MouseEventArgs e)
         {
-            if (RadioJog.Checked && testCommand.Command == TestCommand.MoveCommand.Jog)
+            if (RadioJog.Checked && testCommand?.Command == TestCommand.MoveCommand.Jog)
             {
                 SendResetCommand();
                 ButtonJogM.Checked = false;

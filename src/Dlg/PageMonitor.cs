@@ -118,12 +118,17 @@ namespace SELLEZO.p5069_62.Dlg
 		public void Modbus_InitCommandCompleted(object sender, ReceiveEventArgs e)
 		{
 			// The panel unlocks whatever the result. On failure the client goes offline, and a
-			// reload may resend the init frames. Cyclic comms start in every case.
+			// reload may resend the init frames, which lock the panel again: their completion
+			// starts cyclic comms. Otherwise they start here.
 			IsPanelLock = false;
 			if (e.ErrorCode != ErrorCode.Success)
 			{
 				Client.IsOffline = true;
 				Reload();
+				if (IsPanelLock)
+				{
+					return;
+				}
 			}
 			StartPageCyclicComms();
 		}

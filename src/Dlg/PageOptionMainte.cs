@@ -380,6 +380,12 @@ namespace SELLEZO.p5069_62.Dlg
         /// <param name="e">The <see cref="ReceiveEventArgs" /> instance containing the event data.</param>
         private void Modbus_UploadCompleted(object sender, ReceiveEventArgs e)
         {
+            // As with cyclic replies, the grid and the message box are handled on the UI thread.
+            if (this.InvokeRequired)
+            {
+                this.BeginInvoke(new MethodInvoker(() => this.Modbus_UploadCompleted(sender, e)));
+                return;
+            }
             if (e.ErrorCode == 0)
             {
                 if (Settings.Default.IsShowUpDownloadMessage)
@@ -457,6 +463,12 @@ namespace SELLEZO.p5069_62.Dlg
         /// <param name="e">The <see cref="ReceiveEventArgs" /> instance containing the event data.</param>
         private void Modbus_DownloadCompleted(object sender, ReceiveEventArgs e)
         {
+            // As with cyclic replies, the grid and the message box are handled on the UI thread.
+            if (this.InvokeRequired)
+            {
+                this.BeginInvoke(new MethodInvoker(() => this.Modbus_DownloadCompleted(sender, e)));
+                return;
+            }
             if (e.ErrorCode == 0)
             {
                 this.InitMainte(this.mainteList);
@@ -525,6 +537,12 @@ namespace SELLEZO.p5069_62.Dlg
         /// <param name="e">The <see cref="ReceiveEventArgs" /> instance containing the event data.</param>
         private void Modbus_ResetCompleted(object sender, ReceiveEventArgs e)
         {
+            // As with cyclic replies, the grid and the message box are handled on the UI thread.
+            if (this.InvokeRequired)
+            {
+                this.BeginInvoke(new MethodInvoker(() => this.Modbus_ResetCompleted(sender, e)));
+                return;
+            }
             // ライトが完了したらメンテナンス値を出荷時の値にして再描画
             if (e.ErrorCode == 0)
             {

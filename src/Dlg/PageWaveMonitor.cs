@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Diagnostics;
 using System.Drawing;
+using System.Drawing.Imaging;
 using System.Globalization;
 using System.IO;
 using System.Linq;
@@ -977,15 +978,17 @@ namespace SELLEZO.p5069_62.Dlg
             // Cyclic frames are cleared so they do not share the port with sampling.
             // StopWaveMonitor puts them back.
             Client.CyclicMessageFrames = null;
+            var source = cancelToken;
             Task.Run(() =>
             {
                 GetMonitorParameters(token);
             }, token).ContinueWith(task =>
             {
                 // ContinueWith runs after success, fault or cancellation alike, so
-                // DuringWaveMonitor always returns to false.
-                cancelToken.Dispose();
-                cancelToken = null;
+                // DuringWaveMonitor returns to false, unless a new run has already taken the
+                // field: only this run's source is released.
+                Interlocked.CompareExchange(ref cancelToken, null, source);
+                source.Dispose();
             });
         }
 
@@ -1284,7 +1287,7 @@ namespace SELLEZO.p5069_62.Dlg
             if (setup.AxisName == AxisName.Y)
             {
                 setup.MaximumSetup.AutoSetPoint = setup.MaximumSetup.IsAuto ? newMaximum : mergedMonitorRange.Maximum;
-                setup.MinimumSetup.AutoSetPoint = setup.MaximumSetup.IsAuto ? newMinimum : mergedMonitorRange.Minimum;
+                setup.MinimumSetup.AutoSetPoint = setup.MinimumSetup.IsAuto ? newMinimum : mergedMonitorRange.Minimum;
                 setup.IntervalSetup.AutoSetPoint = autoSetpointInterval;
             }
         }
@@ -1463,7 +1466,7 @@ namespace SELLEZO.p5069_62.Dlg
                         {
                             try
                             {
-                                bitmap.Save(dialog.FileName);
+                                bitmap.Save(dialog.FileName, ImageFormat.Bmp);
                             }
                             catch (Exception)
                             {

@@ -57,6 +57,7 @@ namespace SELLEZO.p5069_62.Tests.Apl
             Assert.True(ParameterCalculator.Eval<bool>(client, "D00C7[W]!=0 && D0002[SDW]>5000"));
             Assert.False(ParameterCalculator.Eval<bool>(client, "D00C7[W]=0 || D0002[SDW]<5000"));
             Assert.True(ParameterCalculator.Eval<bool>(client, "D00C7[W]&0x01=1"));
+            Assert.True(ParameterCalculator.Eval<bool>(client, "D00C7[W]|0x02=3"));
             Assert.True(ParameterCalculator.Eval<bool>(client, string.Empty));
             Assert.Equal(0, ParameterCalculator.Eval<long>(client, "D0002[SDW]+"));
         }

@@ -49,6 +49,11 @@ namespace SELLEZO.p5069_62.Tests.Apl
             FileDriver.WriteTxtFile(lines, Path.Combine(folder, "no", "such", "a.txt"), null);
             Assert.Equal(Resources.MsgErrorFileWrite, shown);
             Assert.Empty(lines);
+
+            // So is an XML file that cannot be written.
+            shown = null;
+            FileDriver.WriteFile(new List<int> { 3 }, Path.Combine(folder, "no", "a.xml"));
+            Assert.Equal(Resources.MsgErrorFileWrite, shown);
         }
     }
 }

@@ -231,7 +231,12 @@ namespace SELLEZO.p5069_62.Tests.Dlg
             {
                 PageWaveMonitor wave = WaveTab(main);
                 var tabs = Find<TabControl>(main.pageMonitor, "ColorTabControl");
+                // A run started again while the stopped one is still ending can itself be stopped.
+                Start(wave, 400);
+                Find<Button>(wave, "ButtonStop").PerformClick();
                 Start(wave, 100);
+                Connected.WaitFor(() => false, 600);
+                Assert.True(wave.DuringWaveMonitor);
                 TopMostMessageBox.Answer = (text, caption, buttons) => DialogResult.Cancel;
                 tabs.SelectedIndex = 0;
                 Assert.Equal(1, tabs.SelectedIndex);

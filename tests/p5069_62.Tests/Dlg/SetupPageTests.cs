@@ -322,6 +322,8 @@ namespace SELLEZO.p5069_62.Tests.Dlg
                 var speed = Find<SELLEZO.Forms.TrackBar>(page, "TrackSpeed");
                 speed.Value = 30;
                 var jog = Find(page, "ButtonJogP");
+                // A release with no jog begun does nothing.
+                Press(jog, "OnMouseUp");
                 Press(jog);
                 Assert.True(Connected.WaitFor(() => Sim.IsMoving));
                 Assert.Equal(30, Sim.ReadRegister(0x9103));
