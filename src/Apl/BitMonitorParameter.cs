@@ -1,5 +1,3 @@
-using SELLEZO.p5069_62.IoAdapter;
-
 namespace SELLEZO.p5069_62.Apl
 {
     /// <summary>

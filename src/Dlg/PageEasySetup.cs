@@ -10,7 +10,6 @@ using SELLEZO.Serial.Modbus.Rtu;
 using SELLEZO.p5069_62.Apl;
 using SELLEZO.p5069_62.Ctrl;
 using SELLEZO.Forms;
-using SELLEZO.p5069_62.ModbusCommon;
 using System.Threading;
 using System.Threading.Tasks;
 using System.Linq;
