@@ -449,12 +449,12 @@ namespace SELLEZO.p5069_62.Dlg
             long currentAlarm = Mac.BitConverterToLong(Client.Register.Read(896, 4));
             uint currentWarn = Client.Register.ReadWord<uint>(36953);
 
-            bool isAlarmWarnChanged = currentAlarm != oldAlarm;
+            bool isAlarmChanged = currentAlarm != oldAlarm;
             bool isWarnChanged = currentWarn != oldWarn;
 
-            if (isAlarmWarnChanged || isWarnChanged)
+            if (isAlarmChanged || isWarnChanged)
             {
-                if (isAlarmWarnChanged)
+                if (isAlarmChanged)
                 {
                     UpdateAlarmStatus();
                     oldAlarm = currentAlarm;
@@ -757,22 +757,22 @@ namespace SELLEZO.p5069_62.Dlg
         private void ButtonPower_CheckedChanged(object sender, EventArgs e)
         {
             ButtonPower.Enabled = false;
-            MessageFrame reset = MessageFrame.New(FunctionCode.WriteSingleCoil);
+            MessageFrame command = MessageFrame.New(FunctionCode.WriteSingleCoil);
 
-            reset.SetQueryInformation(25, ButtonPower.Checked);
+            command.SetQueryInformation(25, ButtonPower.Checked);
             // The local coil image is updated at once so the next poll does not flip the toggle
             // back before the device answers.
             Client.Coils.WriteInData(25, ButtonPower.Checked);
-            Client.SendMessages(new MessageFrames(receiveAction: Modbus_OperateCompleted) { reset });
+            Client.SendMessages(new MessageFrames(receiveAction: Modbus_OperateCompleted) { command });
         }
 
         private void ButtonBrakeOff_CheckedChanged(object sender, EventArgs e)
         {
             ButtonBrakeOff.Enabled = false;
-            MessageFrame reset = MessageFrame.New(FunctionCode.WriteSingleCoil);
+            MessageFrame command = MessageFrame.New(FunctionCode.WriteSingleCoil);
 
-            reset.SetQueryInformation(51, ButtonBrakeOff.Checked);
-            Client.SendMessages(new MessageFrames(receiveAction: Modbus_OperateCompleted) { reset });
+            command.SetQueryInformation(51, ButtonBrakeOff.Checked);
+            Client.SendMessages(new MessageFrames(receiveAction: Modbus_OperateCompleted) { command });
             Client.Coils.WriteOutData(51, ButtonBrakeOff.Checked);
         }
 
@@ -783,7 +783,7 @@ namespace SELLEZO.p5069_62.Dlg
         {
             if (!DlgReload.Visible)
             {
-                SetObervationTimerEnabled(false);
+                SetObservationTimerEnabled(false);
                 if (ReloadClient() == PageBackEventArgs.CommsStatus.Normal)
                 {
                     SetTestMode();
@@ -800,7 +800,7 @@ namespace SELLEZO.p5069_62.Dlg
             testCommand.Sequence = TestCommand.MoveMode.WaitInp;
             SetCheckButtonControls(true);
             Client.Coils.WriteInData(27, false);
-            SetObervationTimerEnabled(true);
+            SetObservationTimerEnabled(true);
         }
 
         /// <summary>
@@ -818,7 +818,7 @@ namespace SELLEZO.p5069_62.Dlg
                     Client.CyclicMessageFrames = GetObserveMessageFrames();
                 }
                 Client.Coils.WriteInData(27, false);
-                SetObervationTimerEnabled(true);
+                SetObservationTimerEnabled(true);
             }
             else
             {
@@ -891,11 +891,11 @@ namespace SELLEZO.p5069_62.Dlg
                 TopMostMessageBox.Show(SELLEZO.p5069_62.Properties.Resources.MsgErrorUnsaved, SELLEZO.p5069_62.Properties.Resources.MsgInfoTitle, MessageBoxButtons.OK, MessageBoxIcon.Information);
                 return;
             }
-            var distance1 = Client.Register.ReadDWord(1046);
-            var distance2 = Client.Register.ReadDWord(1042);
+            var pushThrust = Client.Register.ReadDWord(1046);
+            var targetPosition = Client.Register.ReadDWord(1042);
             // Moves only if register 1046 is positive or the origin position (1042) differs from
             // the current position, so a stroke already at its target is not sent.
-            if (0 < distance1 || distance2 != Client.Register.ReadDWord(36864))
+            if (0 < pushThrust || targetPosition != Client.Register.ReadDWord(36864))
             {
                 testCommand = new TestCommand(TestCommand.MoveDirection.Origin, TestCommand.CycleMode.Half);
 
@@ -904,7 +904,7 @@ namespace SELLEZO.p5069_62.Dlg
             }
         }
 
-        private void ButtonCenter_CheckedChanged(object sender, EventArgs e)
+        private void ButtonMiddle_CheckedChanged(object sender, EventArgs e)
         {
             //何か変更がある場合処理を中止する
             if (IsUpdate())
@@ -912,10 +912,10 @@ namespace SELLEZO.p5069_62.Dlg
                 TopMostMessageBox.Show(SELLEZO.p5069_62.Properties.Resources.MsgErrorUnsaved, SELLEZO.p5069_62.Properties.Resources.MsgInfoTitle, MessageBoxButtons.OK, MessageBoxIcon.Information);
                 return;
             }
-            var distance1 = Client.Register.ReadDWord(1074);
+            var targetPosition = Client.Register.ReadDWord(1074);
             // Register 1074 is compared with the current position, so no stroke is sent when they
             // are equal.
-            if (distance1 != Client.Register.ReadDWord(36864))
+            if (targetPosition != Client.Register.ReadDWord(36864))
             {
                 testCommand = new TestCommand(TestCommand.MoveDirection.Middle, TestCommand.CycleMode.Half);
 
@@ -932,9 +932,9 @@ namespace SELLEZO.p5069_62.Dlg
                 TopMostMessageBox.Show(SELLEZO.p5069_62.Properties.Resources.MsgErrorUnsaved, SELLEZO.p5069_62.Properties.Resources.MsgInfoTitle, MessageBoxButtons.OK, MessageBoxIcon.Information);
                 return;
             }
-            var distance1 = Client.Register.ReadDWord(1062);
-            var distance2 = Client.Register.ReadDWord(1058);
-            if (0 < distance1 || distance2 != Client.Register.ReadDWord(36864))
+            var pushThrust = Client.Register.ReadDWord(1062);
+            var targetPosition = Client.Register.ReadDWord(1058);
+            if (0 < pushThrust || targetPosition != Client.Register.ReadDWord(36864))
             {
                 testCommand = new TestCommand(TestCommand.MoveDirection.End, TestCommand.CycleMode.Half);
 
@@ -959,7 +959,7 @@ namespace SELLEZO.p5069_62.Dlg
             }
             else
             {
-                if (Client.Register.ReadWord(199) == 1)
+                if (Client.Register.ReadWord(199) == (int)ModeValue.ClosedCenterMode)
                 {
                     monitorData.OperationList = closedCenterModeSetup1.OperationList;
                 }
@@ -1245,8 +1245,8 @@ namespace SELLEZO.p5069_62.Dlg
                     // A result is shown only when the drive is enabled, with no alarm and
                     // excitation on, for strokes other than round trips and inching, and with at
                     // least two recorded rows.
-                    bool isPosMode = Client.Coils.ReadOutData(48, 1)[0] && !Client.Coils.ReadInData(79, 1)[0] && Client.Coils.ReadInData(25, 1)[0];
-                    ButtonShowResult.Enabled = isPosMode && testCommand.Cycle != TestCommand.CycleMode.Round && testCommand.Command != TestCommand.MoveCommand.Inching && 1 < monitorData.DataTable.Rows.Count;
+                    bool isDriveReady = Client.Coils.ReadOutData(48, 1)[0] && !Client.Coils.ReadInData(79, 1)[0] && Client.Coils.ReadInData(25, 1)[0];
+                    ButtonShowResult.Enabled = isDriveReady && testCommand.Cycle != TestCommand.CycleMode.Round && testCommand.Command != TestCommand.MoveCommand.Inching && 1 < monitorData.DataTable.Rows.Count;
                     SetCheckButtonControls(false);
                 }
             }
@@ -1310,7 +1310,7 @@ namespace SELLEZO.p5069_62.Dlg
                 }
                 else
                 {
-                    SetObervationTimerEnabled(false);
+                    SetObservationTimerEnabled(false);
                 }
             }
         }
@@ -1400,7 +1400,7 @@ namespace SELLEZO.p5069_62.Dlg
             // is lost. Setting None makes SendJogCommand skip every step and restore idle polling.
             if (!Client.Coils.ReadOutData(48, 1)[0] || Client.Coils.ReadInData(79, 1)[0] || !Client.Coils.ReadInData(25, 1)[0])
             {
-                SetObervationTimerEnabled(false);
+                SetObservationTimerEnabled(false);
                 testCommand.Sequence = TestCommand.MoveMode.None;
                 SendJogCommand();
                 return;
@@ -1411,7 +1411,7 @@ namespace SELLEZO.p5069_62.Dlg
                     ///テスト動作完了
                     if (Client.Coils.ReadInData(26, 1)[0])
                     {
-                        SetObervationTimerEnabled(false);
+                        SetObservationTimerEnabled(false);
                         testCommand.Sequence++;
                         SendJogCommand();
                     }
@@ -1420,18 +1420,18 @@ namespace SELLEZO.p5069_62.Dlg
                     ///直値指令 インポジ完了
                     if (Client.Coils.ReadInData(27, 1)[0])
                     {
-                        SetObervationTimerEnabled(false);
+                        SetObservationTimerEnabled(false);
                         testCommand.Sequence++;
                         SendJogCommand();
                     }
                     break;
                 default:
-                    SetObervationTimerEnabled(false);
+                    SetObservationTimerEnabled(false);
                     break;
             }
         }
 
-        private void SetObervationTimerEnabled(bool enabled = true)
+        private void SetObservationTimerEnabled(bool enabled = true)
         {
             if (enabled)
             {
@@ -1461,12 +1461,12 @@ namespace SELLEZO.p5069_62.Dlg
             {
                 bool isAlarm = Client.Coils.ReadInData(79, 1)[0];
                 bool isWarn = !0u.Equals(Client.Register.ReadWord<uint>(36953));
-                bool isDriving = Client.Coils.ReadOutData(48, 1)[0];
+                bool isDriverEnabled = Client.Coils.ReadOutData(48, 1)[0];
                 bool isDeviceExcitingIn = Client.Coils.ReadInData(25, 1)[0];
                 // One round trip is only allowed when the closed center setup has no pushing
                 // operation.
-                bool isSkip = !closedCenterModeSetup1.OperationList.Contains(MonitorData.OperationMode.Pushing);
-                bool isClosedCenter = (int)(ComboMode.SelectedValue ?? 0) == 1;
+                bool isOneRoundAllowed = !closedCenterModeSetup1.OperationList.Contains(MonitorData.OperationMode.Pushing);
+                bool isClosedCenter = (int)(ComboMode.SelectedValue ?? 0) == (int)ModeValue.ClosedCenterMode;
 
                 if (!isJog)
                 {
@@ -1483,23 +1483,23 @@ namespace SELLEZO.p5069_62.Dlg
                     }
                 }
 
-                ButtonPower.Enabled = enabled && !isAlarm && isDriving;
-                ButtonBrakeOff.Enabled = enabled && !isAlarm && isDriving;
+                ButtonPower.Enabled = enabled && !isAlarm && isDriverEnabled;
+                ButtonBrakeOff.Enabled = enabled && !isAlarm && isDriverEnabled;
 
-                ButtonReserveEnd.Enabled = enabled && isDeviceExcitingIn && !isJog && !isAlarm && isDriving;
-                ButtonOriginEnd.Enabled = enabled && isDeviceExcitingIn && !isJog && !isAlarm && isDriving;
-                ButtonMiddle.Enabled = enabled && isDeviceExcitingIn && !isJog && !isAlarm && isDriving && isClosedCenter;
-                ButtonOneRound.Enabled = enabled && isSkip && isDeviceExcitingIn && !isJog && !isAlarm && isDriving;
-                ButtonRound.Enabled = enabled && isDeviceExcitingIn && !isJog && !isAlarm && isDriving;
-                ButtonReset.Enabled = enabled && isDeviceExcitingIn && !isAlarm && isDriving;
+                ButtonReserveEnd.Enabled = enabled && isDeviceExcitingIn && !isJog && !isAlarm && isDriverEnabled;
+                ButtonOriginEnd.Enabled = enabled && isDeviceExcitingIn && !isJog && !isAlarm && isDriverEnabled;
+                ButtonMiddle.Enabled = enabled && isDeviceExcitingIn && !isJog && !isAlarm && isDriverEnabled && isClosedCenter;
+                ButtonOneRound.Enabled = enabled && isOneRoundAllowed && isDeviceExcitingIn && !isJog && !isAlarm && isDriverEnabled;
+                ButtonRound.Enabled = enabled && isDeviceExcitingIn && !isJog && !isAlarm && isDriverEnabled;
+                ButtonReset.Enabled = enabled && isDeviceExcitingIn && !isAlarm && isDriverEnabled;
 
-                ButtonJogM.Enabled = enabled && isDeviceExcitingIn && !isJog && !isAlarm && isDriving;
-                ButtonJogP.Enabled = enabled && isDeviceExcitingIn && !isJog && !isAlarm && isDriving;
-                TrackSpeed.Enabled = enabled && isDeviceExcitingIn && !isJog && !isAlarm && isDriving;
-                TextDistance.Enabled = enabled && isDeviceExcitingIn && !isJog && !isAlarm && isDriving;
-                RadioJog.Enabled = enabled && !isJog && !isAlarm && isDriving;
-                RadioInching.Enabled = enabled && !isJog && !isAlarm && isDriving;
-                RadioManual.Enabled = enabled && !isJog && !isAlarm && isDriving;
+                ButtonJogM.Enabled = enabled && isDeviceExcitingIn && !isJog && !isAlarm && isDriverEnabled;
+                ButtonJogP.Enabled = enabled && isDeviceExcitingIn && !isJog && !isAlarm && isDriverEnabled;
+                TrackSpeed.Enabled = enabled && isDeviceExcitingIn && !isJog && !isAlarm && isDriverEnabled;
+                TextDistance.Enabled = enabled && isDeviceExcitingIn && !isJog && !isAlarm && isDriverEnabled;
+                RadioJog.Enabled = enabled && !isJog && !isAlarm && isDriverEnabled;
+                RadioInching.Enabled = enabled && !isJog && !isAlarm && isDriverEnabled;
+                RadioManual.Enabled = enabled && !isJog && !isAlarm && isDriverEnabled;
 
                 ButtonAlarm.Enabled = isAlarm;
                 ButtonWarn.Enabled = enabled && isWarn && !isJog;
@@ -1534,7 +1534,7 @@ namespace SELLEZO.p5069_62.Dlg
         /// </summary>
         private void RadioJog_CheckedChanged(object sender, EventArgs e)
         {
-            var inData = Client.Coils.ReadInData(25, 1)[0];
+            var isExcited = Client.Coils.ReadInData(25, 1)[0];
             if (RadioJog.Checked)
             {
                 PanelSpeed.Visible = true;
@@ -1543,7 +1543,7 @@ namespace SELLEZO.p5069_62.Dlg
                 ToolHint.SetToolTip(ButtonJogM, SELLEZO.p5069_62.Properties.Resources.TooltipsButtonJogM, SELLEZO.p5069_62.Properties.Resources.TooltipsButtonJogTitle);
                 ToolHint.SetToolTip(ButtonJogP, SELLEZO.p5069_62.Properties.Resources.TooltipsButtonJogP, SELLEZO.p5069_62.Properties.Resources.TooltipsButtonJogTitle);
                 ToolHint.SetToolTip(TrackSpeed, SELLEZO.p5069_62.Properties.Resources.TooltipsTrackSpeedJog, SELLEZO.p5069_62.Properties.Resources.TooltipsTrackSpeedTitle);
-                if (!inData)
+                if (!isExcited)
                 {
                     MessageFrame init = MessageFrame.New(FunctionCode.WriteSingleCoil);
                     init.SetQueryInformation(25, true);
@@ -1559,7 +1559,7 @@ namespace SELLEZO.p5069_62.Dlg
                 ToolHint.SetToolTip(ButtonJogM, SELLEZO.p5069_62.Properties.Resources.TooltipsButtonInchingM, SELLEZO.p5069_62.Properties.Resources.TooltipsButtonInchingTitle);
                 ToolHint.SetToolTip(ButtonJogP, SELLEZO.p5069_62.Properties.Resources.TooltipsButtonInchingP, SELLEZO.p5069_62.Properties.Resources.TooltipsButtonInchingTitle);
                 ToolHint.SetToolTip(TrackSpeed, SELLEZO.p5069_62.Properties.Resources.TooltipsTrackSpeedInching, SELLEZO.p5069_62.Properties.Resources.TooltipsTrackSpeedTitle);
-                if (!inData)
+                if (!isExcited)
                 {
                     MessageFrame init = MessageFrame.New(FunctionCode.WriteSingleCoil);
                     init.SetQueryInformation(25, true);
@@ -1569,7 +1569,7 @@ namespace SELLEZO.p5069_62.Dlg
             }
             else
             {
-                if (inData)
+                if (isExcited)
                 {
                     MessageFrame init = MessageFrame.New(FunctionCode.WriteSingleCoil);
                     init.SetQueryInformation(25, false);
@@ -1971,7 +1971,7 @@ namespace SELLEZO.p5069_62.Dlg
             {
                 // Speed errors are shown with an OK-only box, so the comparison with Ignore is
                 // false and the write is cancelled. Position problems can be confirmed.
-                if (IsErrorSpeedParamters())
+                if (IsErrorSpeedParameters())
                 {
                     //「速度制限超過警告」
                     dialogResult = TopMostMessageBox.Show(SELLEZO.p5069_62.Properties.Resources.MsgInvalidSpeed, SELLEZO.p5069_62.Properties.Resources.MsgErrorTitle, MessageBoxButtons.OK, MessageBoxIcon.Warning) == DialogResult.Ignore;
@@ -1995,10 +1995,9 @@ namespace SELLEZO.p5069_62.Dlg
                 {
                     SetOperationList();
 
-                    List<UpdateList> temp = GetChanges();
                     // Distinct drops repeated entries so the same write is not queued twice, as
                     // decided by UpdateList equality.
-                    List<UpdateList> saveList = temp.Distinct().ToList();
+                    List<UpdateList> saveList = GetChanges().Distinct().ToList();
                     if (0 < saveList.Count)
                     {
                         ButtonShowResult.Enabled = false;
@@ -2026,10 +2025,10 @@ namespace SELLEZO.p5069_62.Dlg
         /// <summary>
         /// 操作速度のパラメータが速度制限を超えていないか判定する
         /// </summary>
-        private bool IsErrorSpeedParamters()
+        private bool IsErrorSpeedParameters()
         {
-            // Mode 1 is closed center. A null selection counts as 0.
-            if((int)(ComboMode.SelectedValue ?? 0) == 1)
+            // A null selection counts as 0.
+            if((int)(ComboMode.SelectedValue ?? 0) == (int)ModeValue.ClosedCenterMode)
             {
                 return (closedCenterModeSetup1.CheckParameters()?.Count ?? 0) > 0;
             }
@@ -2038,9 +2037,9 @@ namespace SELLEZO.p5069_62.Dlg
 
         private bool IsErrorPositionParameters()
         {
-            if ((int)(ComboMode.SelectedValue ?? 0) == 1)
+            if ((int)(ComboMode.SelectedValue ?? 0) == (int)ModeValue.ClosedCenterMode)
             {
-                return ((int)closedCenterPositionSetup1.CheckParameters() != 0);
+                return closedCenterPositionSetup1.CheckParameters() != PageSetupPosition.PositionError.None;
             }
            return false;
         }
@@ -3050,7 +3049,7 @@ namespace SELLEZO.p5069_62.Dlg
             this.ButtonMiddle.RadiusRight = 5;
             this.ButtonMiddle.TabStop = false;
             this.ButtonMiddle.UseVisualStyleBackColor = false;
-            this.ButtonMiddle.CheckedChanged += new System.EventHandler(this.ButtonCenter_CheckedChanged);
+            this.ButtonMiddle.CheckedChanged += new System.EventHandler(this.ButtonMiddle_CheckedChanged);
             // 
             // ButtonRound
             // 
