@@ -33,9 +33,9 @@ namespace SELLEZO.p5069_62.Ctrl
             {
                 define.Client = client;
                 var chartArea = ChartAreas[define.ChartAreaName];
-                // DefaultInterval is never below one step of the last shown digit, so zero here
-                // only comes from rounding or an empty span; zero then falls back to that smallest
-                // step, 10^-DecimalPlace.
+                // DefaultInterval is never below one step of the last shown digit, so this only
+                // guards against a zero interval, falling back to that smallest step,
+                // 10^-DecimalPlace.
                 double yInterval = 0 == define.DefaultInterval ? Math.Pow(10, -define.DecimalPlace) : define.DefaultInterval;
                 // Keeps at least five intervals below Maximum so the axis never collapses; e.g.
                 // Maximum 10, interval 1 and Minimum 8 give minimum 5.

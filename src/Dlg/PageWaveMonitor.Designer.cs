@@ -227,7 +227,7 @@ namespace SELLEZO.p5069_62.Dlg
             this.CheckPosition.ForeColor = System.Drawing.Color.Black;
             this.CheckPosition.Name = "CheckPosition";
             this.CheckPosition.UseVisualStyleBackColor = false;
-            this.CheckPosition.CheckedChanged += new System.EventHandler(this.CheckSeries_CheckedCnahged);
+            this.CheckPosition.CheckedChanged += new System.EventHandler(this.CheckSeries_CheckedChanged);
             // 
             // CheckVelocity
             // 
@@ -241,7 +241,7 @@ namespace SELLEZO.p5069_62.Dlg
             this.CheckVelocity.ForeColor = System.Drawing.Color.Black;
             this.CheckVelocity.Name = "CheckVelocity";
             this.CheckVelocity.UseVisualStyleBackColor = false;
-            this.CheckVelocity.CheckedChanged += new System.EventHandler(this.CheckSeries_CheckedCnahged);
+            this.CheckVelocity.CheckedChanged += new System.EventHandler(this.CheckSeries_CheckedChanged);
             // 
             // CheckForce
             // 
@@ -255,7 +255,7 @@ namespace SELLEZO.p5069_62.Dlg
             this.CheckForce.ForeColor = System.Drawing.Color.Black;
             this.CheckForce.Name = "CheckForce";
             this.CheckForce.UseVisualStyleBackColor = false;
-            this.CheckForce.CheckedChanged += new System.EventHandler(this.CheckSeries_CheckedCnahged);
+            this.CheckForce.CheckedChanged += new System.EventHandler(this.CheckSeries_CheckedChanged);
             // 
             // parameterDatabaseDriver1
             // 

@@ -28,7 +28,7 @@ namespace SELLEZO.p5069_62.Dlg
     public partial class PageWaveMonitor : PageSetup
     {
         /// <summary>
-        /// Stausチャート領域集
+        /// Statusチャート領域集
         /// </summary>
         enum StatusChartAreaNames
         {
@@ -66,7 +66,7 @@ namespace SELLEZO.p5069_62.Dlg
             PositionChartArea,
         }
         /// <summary>
-        /// Stausチャート注釈集
+        /// Statusチャート注釈集
         /// </summary>
         enum StatusAnnotationNames
         {
@@ -148,10 +148,10 @@ namespace SELLEZO.p5069_62.Dlg
         /// </summary>
         const int MaxPoint = 40000;
 
+        readonly string axisXValueName = "Time";
         /// <summary>
         /// 波形モニタクラスオブジェクト
         /// </summary>
-        readonly string axisXValueName = "Time";
         WaveMonitorItems monitorItems = new WaveMonitorItems();
 
         /// <summary>
@@ -203,7 +203,7 @@ namespace SELLEZO.p5069_62.Dlg
         public PageWaveMonitor()
         {
             InitializeComponent();
-            // The Tag links each box to its series for CheckSeries_CheckedCnahged.
+            // The Tag links each box to its series for CheckSeries_CheckedChanged.
             CheckPosition.Tag = StatusChart.Series[StatusChartSeriesNames.SeriesPosition.ToString()];
             CheckVelocity.Tag = StatusChart.Series[StatusChartSeriesNames.SeriesVelocity.ToString()];
             CheckForce.Tag = StatusChart.Series[StatusChartSeriesNames.SeriesForce.ToString()];
@@ -279,19 +279,19 @@ namespace SELLEZO.p5069_62.Dlg
         /// 軸ラベルの表示文字列を取得
         /// </summary>
         /// <param name="value">値</param>
-        /// <param name="exponents">小数点以下桁数</param>
+        /// <param name="decimalPlaces">小数点以下桁数</param>
         /// <param name="allowEnterInch">インチ表示を許可するか</param>
         /// <returns>表示文字列</returns>
-        string GetLabelText(double value, double exponents, bool allowEnterInch)
+        string GetLabelText(double value, double decimalPlaces, bool allowEnterInch)
         {
             if (allowEnterInch && Unit.CurrentUnit.Equals(Unit.UnitType.Inch))
             {
                 // Inch labels show one more decimal place than the millimetre format. Example:
                 // "F2" becomes "F3", with a rounding step of 0.001 passed to MmToInch.
-                exponents++;
-                return Unit.MmToInch(Convert.ToDecimal(Math.Pow(10, -exponents)), new decimal(value)).ToString(string.Format("F{0}", exponents));
+                decimalPlaces++;
+                return Unit.MmToInch(Convert.ToDecimal(Math.Pow(10, -decimalPlaces)), new decimal(value)).ToString(string.Format("F{0}", decimalPlaces));
             }
-            return value.ToString(string.Format("F{0}", exponents));
+            return value.ToString(string.Format("F{0}", decimalPlaces));
         }
 
         /// <summary>
@@ -531,10 +531,10 @@ namespace SELLEZO.p5069_62.Dlg
         {
             // "-" entries are dropped, and a repeated name keeps only its first occurrence, so
             // each name gets at most one lane.
-            List<string> names = ins.ToString().Where(i => !i.Equals("-")).Distinct().ToList();
-            List<string> names2 = outs.ToString().Where(i => !i.Equals("-")).Distinct().ToList();
+            List<string> inputNames = ins.ToString().Where(i => !i.Equals("-")).Distinct().ToList();
+            List<string> outputNames = outs.ToString().Where(i => !i.Equals("-")).Distinct().ToList();
 
-            int ioCount = names.Count() + names2.Count();
+            int ioCount = inputNames.Count() + outputNames.Count();
             // Each signal gets an equal horizontal lane of the plot height. Example: a height of
             // 86 with 10 signals gives lanes of 8.6.
             float offSet = IOChart.ScaleXChartArea.InnerPlotPosition.Height / ioCount;
@@ -550,15 +550,15 @@ namespace SELLEZO.p5069_62.Dlg
             // order.
             seriesIOItems.Clear();
             ClearIOSeries();
-            int inCount = names.Count();
-            foreach (string seriesName in names)
+            int inCount = inputNames.Count();
+            foreach (string seriesName in inputNames)
             {
                 seriesIOItems.Add(new SeriesIOItem(MonitorSerialIO.GetContactNo(seriesName), seriesName, seriesName));
                 AddSeries(count, offSet, ioCount, inCount, seriesName, alignName);
                 alignName = seriesName;
                 count++;
             }
-            foreach (string seriesName in names2)
+            foreach (string seriesName in outputNames)
             {
                 seriesIOItems.Add(new SeriesIOItem(MonitorSerialIO.GetContactNo(seriesName), seriesName, seriesName));
                 AddSeries(count, offSet, ioCount, inCount, seriesName, alignName);
@@ -659,13 +659,13 @@ namespace SELLEZO.p5069_62.Dlg
         /// </summary>
         /// <param name="index">出力回数</param>
         /// <param name="name">入出力名称</param>
-        /// <param name="ioCount">入力次数まで</param>
-        /// <param name="inCount">入出力次数まで</param>
+        /// <param name="ioCount">入出力総次数</param>
+        /// <param name="inCount">入力次数</param>
         void AddCheckBox(int index, string name, int ioCount, int inCount)
         {
             // Colours cycle through the 12-entry palette, so the 13th signal reuses the first
             // colour.
-            var num = index % IOChart.PaletteCustomColors.Length;
+            var colorIndex = index % IOChart.PaletteCustomColors.Length;
             // With fewer than maxIoBytes signals, all boxes form one column at x 110. Otherwise
             // inputs go at x 30 and outputs at x 110, each column starting at y 30. Example: with
             // 10 signals and 6 inputs, index 7 is an output placed at (110, 60).
@@ -676,9 +676,9 @@ namespace SELLEZO.p5069_62.Dlg
             var text = 8 < name.Length ? name.Insert(5, "\r\n") : name;
             var cbox = new SELLEZO.Forms.CheckBox
             {
-                BoxBackColor = IOChart.PaletteCustomColors[num],
-                BoxBorderColor = IOChart.PaletteCustomColors[num],
-                BoxCheckedBackColor = IOChart.PaletteCustomColors[num],
+                BoxBackColor = IOChart.PaletteCustomColors[colorIndex],
+                BoxBorderColor = IOChart.PaletteCustomColors[colorIndex],
+                BoxCheckedBackColor = IOChart.PaletteCustomColors[colorIndex],
                 Location = new Point(x, y),
                 Name = string.Format("checkIO{0}", index),
                 Checked = true,
@@ -688,7 +688,7 @@ namespace SELLEZO.p5069_62.Dlg
                 ForeColor = Color.Black,
                 Tag = IOChart.Series[name],
             };
-            cbox.CheckedChanged += CheckSeries_CheckedCnahged;
+            cbox.CheckedChanged += CheckSeries_CheckedChanged;
             if (!IOChart.Controls.Contains(cbox)) 
             {
                 IOChart.Controls.Add(cbox);
@@ -699,7 +699,7 @@ namespace SELLEZO.p5069_62.Dlg
         /// <summary>
         /// 系列表示チェックボックスの変更イベント。対応する系列の表示を切り替える
         /// </summary>
-        void CheckSeries_CheckedCnahged(object sender, EventArgs e)
+        void CheckSeries_CheckedChanged(object sender, EventArgs e)
         {
             var checkBox = sender as SELLEZO.Forms.CheckBox;
             if (checkBox != null)
@@ -821,7 +821,7 @@ namespace SELLEZO.p5069_62.Dlg
             {
                 Text = (axisName + " " + Resources.DlgAxisSetupTitle),
             };
-            dlgAxisSetup.ValueChanged += new EventHandler(eventHandler);
+            dlgAxisSetup.ValueChanged += eventHandler;
 
             Point mainPosition = this.PointToScreen(this.Location);
             // The dialog opens at the click point, moved back so it does not extend past the
@@ -833,7 +833,7 @@ namespace SELLEZO.p5069_62.Dlg
         #endregion グラフの軸その２
 
         /// <summary>
-        /// STatusチャートのX軸の初期化
+        /// StatusチャートのX軸の設定変更イベント
         /// </summary>
         void StatusChart_AxisXValueChanged(object sender, EventArgs e)
         {
@@ -847,7 +847,7 @@ namespace SELLEZO.p5069_62.Dlg
         }
 
         /// <summary>
-        /// IOチャートのX軸の初期化
+        /// IOチャートのX軸の設定変更イベント
         /// </summary>
         void IOChart_AxisXValueChanged(object sender, EventArgs e)
         {
@@ -940,10 +940,10 @@ namespace SELLEZO.p5069_62.Dlg
         /// <summary>
         /// 系列に値をセット
         /// </summary>
-        void SetValueMember(System.Windows.Forms.DataVisualization.Charting.Series series, string valueMamber)
+        void SetValueMember(System.Windows.Forms.DataVisualization.Charting.Series series, string valueMember)
         {
             series.XValueMember = axisXValueName;
-            series.YValueMembers = valueMamber;
+            series.YValueMembers = valueMember;
         }
 
         /// <summary>
@@ -952,12 +952,11 @@ namespace SELLEZO.p5069_62.Dlg
         /// <returns>メッセージフレームリスト</returns>
         MessageFrames GetMonitorMessageFrames()
         {
-            var frames = new MessageFrames(-1, null, null)
+            var monitorFrames = new MessageFrames(-1, null, null)
             {
                 MessageFrame.New (FunctionCode.ReadHoldingRegister),
                 MessageFrame.New (FunctionCode.ReadInputStatus),
             };
-            var monitorFrames = frames;
             // Reads 4 registers from 0x9000: position as a double word, then speed and force.
             // GetMonitorParameters reads exactly these addresses.
             monitorFrames[0].SetQueryInformation(0x9000, 4);
@@ -1001,12 +1000,12 @@ namespace SELLEZO.p5069_62.Dlg
             // text would throw here on the worker thread.
             var sampling = int.Parse(this.NumericSamplingTime.Value.ToString());
             var monitorFrames = GetMonitorMessageFrames();
-            int limit = 0;
+            int rowCount = 0;
             double before = -1;
             Stopwatch sw = Stopwatch.StartNew();
             // Sampling ends after MaxPoint rows. Example: 40000 samples at 50 ms is 2000 s of
             // data.
-            while (limit < MaxPoint)
+            while (rowCount < MaxPoint)
             {
                 // Cancellation ends the task with an exception. The ContinueWith in StartMonitor
                 // still runs and clears cancelToken.
@@ -1033,19 +1032,19 @@ namespace SELLEZO.p5069_62.Dlg
                 var position = Math.Round(Client.Register.ReadDWord(0x9000) / 100.0f, 2);
                 var speed = Client.Register.ReadWord<uint>(0x9002);
                 var force = Client.Register.ReadWord<uint>(0x9003);
-                var ios = new List<double>() { position, speed, force };
+                var values = new List<double>() { position, speed, force };
                 foreach (var item in seriesIOItems)
                 {
                     // IsNegative entries record the inverted contact state.
                     var io = item.IsNegative ? !Client.Coils.ReadInData(item.ContactNo, 1)[0] : Client.Coils.ReadInData(item.ContactNo, 1)[0];
-                    ios.Add(Convert.ToDouble(io));
+                    values.Add(Convert.ToDouble(io));
                 }
                 // The timer tick copies and filters this table on the UI thread, so appends and
                 // row counts happen under the same lock.
                 lock (lockDataObj)
                 {
-                    monitorItems.AddValues(sw.Elapsed.TotalMilliseconds, before, ios);
-                    limit = monitorItems.Table.Rows.Count;
+                    monitorItems.AddValues(sw.Elapsed.TotalMilliseconds, before, values);
+                    rowCount = monitorItems.Table.Rows.Count;
                 }
                 Thread.Sleep(1);
                 //　次のサンプリング時間まで待機
@@ -1058,7 +1057,7 @@ namespace SELLEZO.p5069_62.Dlg
             }
             sw.Stop();
             //　データ収集が最大数になったら自動終了
-            if (MaxPoint <= limit)
+            if (MaxPoint <= rowCount)
             {
                 BeginInvoke(new MethodInvoker(() =>
                 {
@@ -1306,8 +1305,8 @@ namespace SELLEZO.p5069_62.Dlg
                 var range = Math.Abs(maximum - minimum);
                 // The width is rounded up to a whole multiple of MajorGridDivision. Example: 1234
                 // with 5 divisions gives 1235, and 12.3 gives 15.
-                int isNotEven = 0 < range % setup.MajorGridDivision ? 1 : 0;
-                return (((int)(range / setup.MajorGridDivision)) + isNotEven) * setup.MajorGridDivision;
+                int hasRemainder = 0 < range % setup.MajorGridDivision ? 1 : 0;
+                return (((int)(range / setup.MajorGridDivision)) + hasRemainder) * setup.MajorGridDivision;
             }
             return interval * setup.MajorGridDivision;
         }
@@ -1328,8 +1327,7 @@ namespace SELLEZO.p5069_62.Dlg
                     copyTo = copyToChartarea.AxisY;
                 }
                 CopyAxis(copyFrom, copyTo);
-                // Recalculating applies the new limits before the next layout. Any failure leaves
-                // the area unchanged.
+                // Recalculating applies the new limits before the next layout.
                 copyToChartarea.RecalculateAxesScale();
             }
             catch (Exception)
