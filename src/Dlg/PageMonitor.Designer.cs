@@ -51,7 +51,7 @@ namespace SELLEZO.p5069_62.Dlg
 			this.TabAlarm.TabControl.TabBorderColor = System.Drawing.Color.Silver;
 			this.TabAlarm.TabControl.TabForeColor = System.Drawing.Color.Silver;
 			this.TabAlarm.TabControl.Selecting += new System.Windows.Forms.TabControlCancelEventHandler(this.TabAlarm_TabControl_Selecting);
-			this.TabAlarm.TabControl.SelectedIndexChanged += new System.EventHandler(this.TabAlarm_TabControl_VisibleChanged);
+			this.TabAlarm.TabControl.SelectedIndexChanged += new System.EventHandler(this.TabAlarm_TabControl_SelectedIndexChanged);
 			this.TabAlarm.TabMargin = 30;
 			// 
 			// TabAlarmMonitor

@@ -231,10 +231,9 @@ namespace SELLEZO.p5069_62.Dlg
 		}
 
 		/// <summary>
-		/// This handler is wired to SelectedIndexChanged, so every tab switch restarts cyclic comms
-		/// on both sub pages.
+		/// Every tab switch restarts cyclic comms on both sub pages.
 		/// </summary>
-		private void TabAlarm_TabControl_VisibleChanged(object sender, System.EventArgs e)
+		private void TabAlarm_TabControl_SelectedIndexChanged(object sender, System.EventArgs e)
 		{
 			StartPageCyclicComms();
 		}

@@ -28,7 +28,7 @@ namespace SELLEZO.p5069_62.Dlg
         /// Entries are indexed by (int)GridRow, so their order must match that enum. Each entry
         /// holds an English and a Japanese label plus the text shown until real values are read.
         /// </summary>
-        private readonly List<VersionDefine> languageList = new List<VersionDefine>(Enum.GetValues(typeof(GridRow)).Length)
+        private readonly List<VersionDefine> versionList = new List<VersionDefine>(Enum.GetValues(typeof(GridRow)).Length)
         {
             new VersionDefine(new List<string>(){ "* Actuator" ,"・アクチュエータ"}, "Not found"),
             new VersionDefine(new List<string>(){ "* e-Actuator setup tool" ,"・e-Actuator setup tool"}, string.Empty),
@@ -128,7 +128,7 @@ namespace SELLEZO.p5069_62.Dlg
         /// <param name="e">The <see cref="SELLEZO.Serial.Modbus.ReceiveEventArgs"/> instance containing the event data.</param>
         protected override void Modbus_CyclicCompleted(object sender, ReceiveEventArgs e)
         {
-            if (e.ErrorCode != 0)
+            if (e.ErrorCode != ErrorCode.Success)
             {
                 this.errorCount++;
                 // Goes offline only when errors exceed TimeoutCount, so it takes TimeoutCount + 1
@@ -193,10 +193,10 @@ namespace SELLEZO.p5069_62.Dlg
         /// <param name="paramVersion">Version of the parameter.</param>
         public void InitVersionDataGridView(string paramVersion)
         {
-            this.languageList[(int)GridRow.AppliVersion].Text = Mac.AppliVersion;
-            this.languageList[(int)GridRow.ParamVersion].Text = paramVersion;
+            this.versionList[(int)GridRow.AppliVersion].Text = Mac.AppliVersion;
+            this.versionList[(int)GridRow.ParamVersion].Text = paramVersion;
 
-            this.listDatas.DataSource = this.languageList;
+            this.listDatas.DataSource = this.versionList;
             this.DataGridView.DataSource = this.listDatas;
             this.listDatas.ResetBindings(false);
 
@@ -269,17 +269,17 @@ namespace SELLEZO.p5069_62.Dlg
             var eacClient = client as EacClient;
             List<byte> encoderData = eacClient != null ? eacClient.Register.Read(0x9227, 2) : null;
             // The word is shown divided by 100 with two decimals, so 123 appears as "1.23".
-            this.languageList[(int)GridRow.ControllerVersion].Text = eacClient == null ? Resources.ControllerNotFound : string.Format("{0:0.00}", eacClient.Register.ReadWord<uint>(0x900C) / 100.0f);
+            this.versionList[(int)GridRow.ControllerVersion].Text = eacClient == null ? Resources.ControllerNotFound : string.Format("{0:0.00}", eacClient.Register.ReadWord<uint>(0x900C) / 100.0f);
             // The first three bytes are joined with dots, so bytes 1, 2, 3 give "1.2.3".
             // encoderData is only read when eacClient is non-null, which matches the guard on this
             // line.
-            this.languageList[(int)GridRow.EncoderVersion].Text = eacClient == null ? Resources.ControllerNotFound : string.Format("{0}.{1}.{2}", encoderData[0], encoderData[1], encoderData[2]);
+            this.versionList[(int)GridRow.EncoderVersion].Text = eacClient == null ? Resources.ControllerNotFound : string.Format("{0}.{1}.{2}", encoderData[0], encoderData[1], encoderData[2]);
             // Shows the double word as eight hex digits, then the low byte in decimal. For
             // example, 0x00ABCDEF with 5 gives "00ABCDEF 5".
-            this.languageList[(int)GridRow.SerialNo].Text = eacClient == null ? Resources.ControllerNotFound : string.Format("{0:X8} {1}", eacClient.Register.ReadDWord(0x8C), eacClient.Register.ReadLoByte(0x922B));
+            this.versionList[(int)GridRow.SerialNo].Text = eacClient == null ? Resources.ControllerNotFound : string.Format("{0:X8} {1}", eacClient.Register.ReadDWord(0x8C), eacClient.Register.ReadLoByte(0x922B));
             // Sixteen registers are decoded as ASCII and NUL padding is removed, so a shorter
             // serial number shows without trailing characters.
-            this.languageList[(int)GridRow.PCBSerialNo].Text = eacClient == null ? Resources.ControllerNotFound : string.Format("{0}", System.Text.Encoding.ASCII.GetString(client.Register.Read(0x3F0, 16).ToArray()).Replace("\0", string.Empty));
+            this.versionList[(int)GridRow.PCBSerialNo].Text = eacClient == null ? Resources.ControllerNotFound : string.Format("{0}", System.Text.Encoding.ASCII.GetString(client.Register.Read(0x3F0, 16).ToArray()).Replace("\0", string.Empty));
 
             // List<T> raises no change notifications, so the grid only shows the new texts after
             // this reset.
@@ -318,7 +318,7 @@ namespace SELLEZO.p5069_62.Dlg
         {
             var source = new List<string>() { "[" + this.Parent.Text + "]" };
 
-            foreach (var item in this.languageList)
+            foreach (var item in this.versionList)
             {
                 // Bullet markers and padding are stripped to give "name=value". For example, "*
                 // Parameter version" with "1.0" becomes "Parameter version=1.0".
@@ -330,11 +330,11 @@ namespace SELLEZO.p5069_62.Dlg
                 // The monitor part is included only when the item shows a monitor value. Labels
                 // come from the column headers, so the export follows the current culture.
                 var monitor = item.Monitor.VisibleValue
-                    ? this.MainteDataGridView.Columns[1].HeaderText + "=" + item.Monitor.GetComboEditValue(item.Monitor.RawCtrl) + ","
+                    ? this.MainteDataGridView.Columns[(int)GridCol.CurrentValue].HeaderText + "=" + item.Monitor.GetComboEditValue(item.Monitor.RawCtrl) + ","
                     : string.Empty;
 
                 source.Add(item.CurrentText + " " + monitor
-                    + this.MainteDataGridView.Columns[2].HeaderText + "=" + item.Setting.GetComboEditValue(item.Setting.RawCtrl));
+                    + this.MainteDataGridView.Columns[(int)GridCol.SettingValue].HeaderText + "=" + item.Setting.GetComboEditValue(item.Setting.RawCtrl));
             }
 
             return source;
@@ -386,7 +386,7 @@ namespace SELLEZO.p5069_62.Dlg
                 this.BeginInvoke(new MethodInvoker(() => this.Modbus_UploadCompleted(sender, e)));
                 return;
             }
-            if (e.ErrorCode == 0)
+            if (e.ErrorCode == ErrorCode.Success)
             {
                 if (Settings.Default.IsShowUpDownloadMessage)
                 {
@@ -469,7 +469,7 @@ namespace SELLEZO.p5069_62.Dlg
                 this.BeginInvoke(new MethodInvoker(() => this.Modbus_DownloadCompleted(sender, e)));
                 return;
             }
-            if (e.ErrorCode == 0)
+            if (e.ErrorCode == ErrorCode.Success)
             {
                 this.InitMainte(this.mainteList);
 
@@ -544,7 +544,7 @@ namespace SELLEZO.p5069_62.Dlg
                 return;
             }
             // ライトが完了したらメンテナンス値を出荷時の値にして再描画
-            if (e.ErrorCode == 0)
+            if (e.ErrorCode == ErrorCode.Success)
             {
                 // Redraws the list from the values now held by the client.
                 this.InitMainte(this.mainteList);

@@ -191,17 +191,17 @@ namespace SELLEZO.p5069_62.Dlg
 
         public List<string> GetExportSource()
         {
-            List<string> param = new List<string>();
+            List<string> source = new List<string>();
             // Parent must be set before export. The first line is the section header, e.g. "[" +
             // tab text + "]".
-            param.Add("[" + Parent.Text + "]");
-            param.Add(Properties.Resources.TooltipsRadioUnitTitle + "=" + Unit.CurrentUnitName);
-            param.Add(Properties.Resources.TooltipsCmbLanguageTitle + "=" + languageList.GetName(Properties.Settings.Default.Language));
+            source.Add("[" + Parent.Text + "]");
+            source.Add(Properties.Resources.TooltipsRadioUnitTitle + "=" + Unit.CurrentUnitName);
+            source.Add(Properties.Resources.TooltipsCmbLanguageTitle + "=" + languageList.GetName(Properties.Settings.Default.Language));
             // Booleans are written as True or False.
-            param.Add(string.Format("{0}={1}", Properties.Resources.TooltipsChkMsgTitle, Properties.Settings.Default.IsShowUpDownloadMessage));
-            param.Add(string.Format("{0}={1}", Properties.Resources.TooltipsChkHintTitle, Properties.Settings.Default.IsShowToolTipHint));
+            source.Add(string.Format("{0}={1}", Properties.Resources.TooltipsChkMsgTitle, Properties.Settings.Default.IsShowUpDownloadMessage));
+            source.Add(string.Format("{0}={1}", Properties.Resources.TooltipsChkHintTitle, Properties.Settings.Default.IsShowToolTipHint));
 
-            return param;
+            return source;
         }
     }
 
@@ -212,8 +212,8 @@ namespace SELLEZO.p5069_62.Dlg
         {
             // English is the fallback when no entry matches.
             string name = "English";
-            List<LanguageDefine> item = this.Where(i => i.Culture == Properties.Settings.Default.Language).ToList();
-            if (0 < item.Count) name = item[0].Name;
+            List<LanguageDefine> matches = this.Where(i => i.Culture == Properties.Settings.Default.Language).ToList();
+            if (0 < matches.Count) name = matches[0].Name;
             return name;
         }
     }

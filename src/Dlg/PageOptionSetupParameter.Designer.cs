@@ -136,7 +136,7 @@ namespace SELLEZO.p5069_62.Dlg
             this.ParamDataGridView.RowHeaderStartIndex = 1;
             this.ParamDataGridView.RowTemplate.Height = 26;
             this.ParamDataGridView.SelectionMode = System.Windows.Forms.DataGridViewSelectionMode.FullRowSelect;
-            this.ParamDataGridView.SetInfoEvent += new SELLEZO.p5069_62.Ctrl.SetInfoHandler(this.MainteDataGridView_SetInfoEvent);
+            this.ParamDataGridView.SetInfoEvent += new SELLEZO.p5069_62.Ctrl.SetInfoHandler(this.ParamDataGridView_SetInfoEvent);
             // 
             // panel1
             // 

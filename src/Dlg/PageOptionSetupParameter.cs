@@ -89,7 +89,7 @@ namespace SELLEZO.p5069_62.Dlg
             base.UpdateToolHintSetup();
         }
 
-        private void MainteDataGridView_SetInfoEvent(object sender, SetInfoEventArgs e)
+        private void ParamDataGridView_SetInfoEvent(object sender, SetInfoEventArgs e)
         {
             TextInfo.Tag = e.Title;
             TextInfo.HtmlText = e.Info;
@@ -188,14 +188,14 @@ namespace SELLEZO.p5069_62.Dlg
 
         /// <summary>
         /// For each of the three bases 0x412, 0x422 and 0x432 (spaced 0x10), this writes a pair of
-        /// dwords two words above the base: base minus the value at 0x6A, then base plus it. For
+        /// dwords eight words above the base: base minus the value at 0x6A, then base plus it. For
         /// example, if 0x412 holds 1000 and 0x6A holds 50, then 0x41A gets 950 and 0x41C gets 1050.
         /// The values are read from the register map after ApplyEdit has run.
         /// </summary>
         private void AddExtraCommand(MessageFrame msg, List<SELLEZO.p5069_62.Apl.Parameter> updateList)
         {
-            var overTravelList = updateList.Where(i => i.WordAddressDec == 0x6A).ToList();
-            if (0 < overTravelList.Count())
+            var areaWidthList = updateList.Where(i => i.WordAddressDec == 0x6A).ToList();
+            if (0 < areaWidthList.Count())
             {
                 msg.SetQueryInformation((ushort)0x41A, (ushort)2,
                     Mac.IntToBytes<int>(Client.Register.ReadDWord(0x412) - Client.Register.ReadDWord(0x6A)));
@@ -301,17 +301,17 @@ namespace SELLEZO.p5069_62.Dlg
         /// </summary>
         private PageBackEventArgs.CommsStatus SetTestMode()
         {
-            bool result = true;
+            bool isOffline = true;
             var commMode = MessageFrame.New(FunctionCode.ReadForcedSingleCoils);
             commMode.SetQueryInformation((ushort)0x30, (ushort)1);
 
-            bool msg = Client?.SyncDeliverMessage(new MessageFrames(-1, null, null) { commMode }) == default(ErrorCode);
+            bool readOk = Client?.SyncDeliverMessage(new MessageFrames(-1, null, null) { commMode }) == default(ErrorCode);
 
-            if (msg)
+            if (readOk)
             {
                 if (Client?.Coils.ReadOutData(0x30, 1)[0] ?? false)
                 {
-                    result = false;
+                    isOffline = false;
                 }
                 else
                 {
@@ -333,11 +333,11 @@ namespace SELLEZO.p5069_62.Dlg
                     // and 0x18, zero eight coils from 0x1A, then set 0x30 and 0x19.
                     if (Client?.SyncDeliverMessage(new MessageFrames(-1, null, null) { modeEnable, testData, modeRestore }) == default(ErrorCode))
                     {
-                        result = false;
+                        isOffline = false;
                     }
                 }
             }
-            return result ? SELLEZO.p5069_62.Ctrl.PageBackEventArgs.CommsStatus.Offline :
+            return isOffline ? SELLEZO.p5069_62.Ctrl.PageBackEventArgs.CommsStatus.Offline :
                 SELLEZO.p5069_62.Ctrl.PageBackEventArgs.CommsStatus.Normal;
         }
 
@@ -443,7 +443,7 @@ namespace SELLEZO.p5069_62.Dlg
                 // empty string.
                 string value = string.Empty;
                 file.GetOptionParameterValue(item.WordAddressDec, item.Length, ref value);
-                item.SetFileParameter(value.ToString());
+                item.SetFileParameter(value);
             }
             listDatas.ResetBindings(false);
         }
