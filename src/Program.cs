@@ -53,7 +53,7 @@ namespace SELLEZO.p5069_62
             try
             {
                 Application.ThreadException += Application_ThreadException;
-                AppDomain.CurrentDomain.UnhandledException += Application_UnhandleException;
+                AppDomain.CurrentDomain.UnhandledException += Application_UnhandledException;
 
                 Application.EnableVisualStyles();
                 Application.SetCompatibleTextRenderingDefault(false);
@@ -177,7 +177,7 @@ namespace SELLEZO.p5069_62
         /// <summary>
         /// ソフトの例外時の処理
         /// </summary>
-        private static void Application_UnhandleException(object sender, UnhandledExceptionEventArgs e)
+        private static void Application_UnhandledException(object sender, UnhandledExceptionEventArgs e)
         {
             try
             {

@@ -18,8 +18,7 @@ namespace SELLEZO.p5069_62.Apl
 
         internal override AdvDataTable GetDatas(decimal l, decimal v, decimal a1, decimal a2)
         {
-            // Literals 3 and 5 go into the parameter object for this reverse profile; their
-            // meaning is fixed by the AdvParameters constructor.
+            // Times are rounded to 3 decimal places and speeds to 5.
             Parameters = new AdvParameters(l, v, a1, a2, 3, 5);
             return GetDatas();
         }

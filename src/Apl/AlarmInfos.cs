@@ -46,16 +46,16 @@ namespace SELLEZO.p5069_62.Apl
         {
             AlarmInfos alarmInfos = null;
             var ser = new XmlSerializer(typeof(AlarmInfos));
-            var searchStr = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Sys");
-            var backupPath = Path.Combine(searchStr, fileName);
+            var sysDir = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Sys");
+            var filePath = Path.Combine(sysDir, fileName);
             // The folder for the current UI language is preferred; the plain Sys file is the
             // fallback.
-            var path = Path.Combine(searchStr, CultureInfo.CurrentUICulture.TwoLetterISOLanguageName, fileName);
+            var path = Path.Combine(sysDir, CultureInfo.CurrentUICulture.TwoLetterISOLanguageName, fileName);
             if (File.Exists(path))
-                backupPath = path;
-            if (File.Exists(backupPath))
+                filePath = path;
+            if (File.Exists(filePath))
             {
-                using (FileStream fs = new FileStream(backupPath, FileMode.Open, FileAccess.Read))
+                using (FileStream fs = new FileStream(filePath, FileMode.Open, FileAccess.Read))
                 {
                     try
                     {

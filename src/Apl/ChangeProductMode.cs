@@ -48,19 +48,17 @@ namespace SELLEZO.p5069_62.Apl
 			{
 				return true;
 			}
-			bool isSet = false;
 			// Holding register 0x0d equal to 1 blocks test mode with a notice and returns false.
 			if (client.Register.Read(0x0d, 0x001)[0] == 1)
 			{
 				TopMostMessageBox.Show(Resources.MsgErrorEnableSw, Resources.MsgInfoTitle, MessageBoxButtons.OK,
 					MessageBoxIcon.Information);
-				return isSet;
+				return false;
 			}
 
-			isSet = (TopMostMessageBox.Show(Resources.MsgSetTestMode, Resources.MsgInfoTitle,
+			return TopMostMessageBox.Show(Resources.MsgSetTestMode, Resources.MsgInfoTitle,
 					MessageBoxButtons.OKCancel, MessageBoxIcon.Information,
-					MessageBoxDefaultButton.Button2) == DialogResult.OK);
-			return isSet;
+					MessageBoxDefaultButton.Button2) == DialogResult.OK;
 		}
 	}
 }

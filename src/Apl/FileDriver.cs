@@ -62,7 +62,7 @@ namespace SELLEZO.p5069_62.Apl
             {
                 // Text and CSV exports default to UTF-8 with a BOM, unlike the XML settings file,
                 // which is written without one.
-                encoding = (Encoding)new UTF8Encoding(true);
+                encoding = new UTF8Encoding(true);
             }
 
             try
@@ -104,7 +104,7 @@ namespace SELLEZO.p5069_62.Apl
             // 文字コードが指定がない場合はUTF-8を使用
             if (encoding == null)
             {
-                encoding = (Encoding)new UTF8Encoding(true);
+                encoding = new UTF8Encoding(true);
             }
 
             try

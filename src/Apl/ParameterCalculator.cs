@@ -259,7 +259,7 @@ namespace SELLEZO.p5069_62.Apl
             {
                 // Only for a bool result are the && and || pieces that are left combined into a
                 // single true or false.
-                newText = EvalLogicalOpetatorsText(newText);
+                newText = EvalLogicalOperatorsText(newText);
             }
             return newText;
         }
@@ -302,7 +302,7 @@ namespace SELLEZO.p5069_62.Apl
         /// </summary>
         /// <param name="text">パラメータ</param>
         /// <returns>計算結果</returns>
-        private static string EvalLogicalOpetatorsText(string text)
+        private static string EvalLogicalOperatorsText(string text)
         {
             bool resultValue = false;
             string[] splitValues = text.Split(new string[] { "&&", "||" }, StringSplitOptions.None);
@@ -678,32 +678,32 @@ namespace SELLEZO.p5069_62.Apl
         /// <summary>
         /// 論理演算を行う。
         /// </summary>
-        /// <param name="logicalFlg">論理親演算子</param>
+        /// <param name="logicalOperator">論理親演算子</param>
         /// <param name="text">処理対象の文字列</param>
-        private static string CalcLogicalOperation(char logicalFlg, string text)
+        private static string CalcLogicalOperation(char logicalOperator, string text)
         {
             var newText = text;
             var withOperatorText = string.Empty;
 
-            if (text.Contains(logicalFlg))
+            if (text.Contains(logicalOperator))
             {
                 // Starting from all ones lets the first & keep the first operand, and starting
                 // from zero lets the first | keep it.
-                long resultValue = logicalFlg == '&' ? long.MaxValue : 0;
-                var splitTexts = text.Split(logicalFlg);
+                long resultValue = logicalOperator == '&' ? long.MaxValue : 0;
+                var splitTexts = text.Split(logicalOperator);
                 for (int i = 0; i < splitTexts.Length; i++)
                 {
-                    var newValue = splitTexts[i];
+                    var operand = splitTexts[i];
                     // Rebuilds the original operand sequence so that exact span can be replaced by
                     // the result.
-                    withOperatorText += string.Format("{0}{1}", newValue, logicalFlg);
-                    switch (logicalFlg)
+                    withOperatorText += string.Format("{0}{1}", operand, logicalOperator);
+                    switch (logicalOperator)
                     {
                         case '&':
-                            resultValue &= StrToLong(newValue);
+                            resultValue &= StrToLong(operand);
                             break;
                         case '|':
-                            resultValue |= StrToLong(newValue);
+                            resultValue |= StrToLong(operand);
                             break;
                     }
                 }

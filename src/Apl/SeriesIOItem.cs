@@ -10,13 +10,12 @@ namespace SELLEZO.p5069_62.Apl
         }
 
         /// <summary>
-        /// Properties have private setters, so values are fixed after construction except through
-        /// the parameterless constructor.
+        /// Properties have private setters, so values are fixed after construction.
         /// </summary>
-        public SeriesIOItem(uint contactNo, string iOName, string seriesName) : this()
+        public SeriesIOItem(uint contactNo, string ioName, string seriesName) : this()
         {
             ContactNo = contactNo;
-            IOName = iOName;
+            IOName = ioName;
             SeriesName = seriesName;
         }
 

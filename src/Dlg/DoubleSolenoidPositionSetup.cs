@@ -226,10 +226,10 @@ namespace SELLEZO.p5069_62.Dlg
             // 復帰端
             this.OrigPosition.SetNumericLimit(origPositionMax,
                                               (decimal)pos[1] / 100M, 
-                                              (decimal)((SELLEZO.Serial.Modbus.Rtu.Client)this.Client).Register.ReadDWord(134u) / 100M, isCommit);
+                                              (decimal)this.Client.Register.ReadDWord(134u) / 100M, isCommit);
             // 反転端
             this.EndPosition.SetNumericLimit(endPositionMax,
-                                              (decimal)((SELLEZO.Serial.Modbus.Rtu.Client)this.Client).Register.ReadDWord(132u) / 100M,
+                                              (decimal)this.Client.Register.ReadDWord(132u) / 100M,
                                               (decimal)pos[0] / 100M, isCommit);
 
             // 押し出し復帰端
@@ -263,28 +263,28 @@ namespace SELLEZO.p5069_62.Dlg
                     // When push to the extended end is shown, the end position is bounded by the
                     // smaller of register 132 and the sum of registers 1058 and 1070, e.g.
                     // Min(5000, 4800+300) = 5000, which gives 50.00.
-                    decimal _negativeMax = (decimal)Math.Min(((SELLEZO.Serial.Modbus.Rtu.Client)this.Client).Register.ReadDWord(132u) , 
-                                                            ((SELLEZO.Serial.Modbus.Rtu.Client)this.Client).Register.ReadDWord(1058u) +
-                                                            ((SELLEZO.Serial.Modbus.Rtu.Client)this.Client).Register.ReadDWord(1070u)) / 100M;
+                    decimal endPositionMax = (decimal)Math.Min(this.Client.Register.ReadDWord(132u) , 
+                                                            this.Client.Register.ReadDWord(1058u) +
+                                                            this.Client.Register.ReadDWord(1070u)) / 100M;
                     // The end position takes this combined value in its first slot, so it cannot
                     // pass the push position's range.
-                    this.EndPosition.SetNumericLimit(_negativeMax,
-                                                     (decimal)((SELLEZO.Serial.Modbus.Rtu.Client)this.Client).Register.ReadDWord(132u) / 100M,
-                                                     (decimal)((SELLEZO.Serial.Modbus.Rtu.Client)this.Client).Register.ReadDWord(1042u) / 100M,
+                    this.EndPosition.SetNumericLimit(endPositionMax,
+                                                     (decimal)this.Client.Register.ReadDWord(132u) / 100M,
+                                                     (decimal)this.Client.Register.ReadDWord(1042u) / 100M,
                                                      true);
-                    // The push position shares _negativeMax with the end position, so both
+                    // The push position shares endPositionMax with the end position, so both
                     // controls change together when the panel is shown.
-                    this.PushToEnd.SetNumericLimit((decimal)((SELLEZO.Serial.Modbus.Rtu.Client)this.Client).Register.ReadDWord(1058u) / 100M,
-                                                     _negativeMax,
-                                                     (decimal)((SELLEZO.Serial.Modbus.Rtu.Client)this.Client).Register.ReadDWord(1042u) / 100M,
+                    this.PushToEnd.SetNumericLimit((decimal)this.Client.Register.ReadDWord(1058u) / 100M,
+                                                     endPositionMax,
+                                                     (decimal)this.Client.Register.ReadDWord(1042u) / 100M,
                                                      true);
                 }
                 else{
                     // With the push panel hidden, the end position falls back to the plain
                     // register values, dropping the push-derived bound.
-                    this.EndPosition.SetNumericLimit((decimal)((SELLEZO.Serial.Modbus.Rtu.Client)this.Client).Register.ReadDWord(1058u) / 100M,
-                                                     (decimal)((SELLEZO.Serial.Modbus.Rtu.Client)this.Client).Register.ReadDWord(132u) / 100M,
-                                                     (decimal)((SELLEZO.Serial.Modbus.Rtu.Client)this.Client).Register.ReadDWord(1042u) / 100M,
+                    this.EndPosition.SetNumericLimit((decimal)this.Client.Register.ReadDWord(1058u) / 100M,
+                                                     (decimal)this.Client.Register.ReadDWord(132u) / 100M,
+                                                     (decimal)this.Client.Register.ReadDWord(1042u) / 100M,
                                                      true);
                 }
             }
@@ -308,27 +308,27 @@ namespace SELLEZO.p5069_62.Dlg
                     // This mirrors the extended end: the larger of register 134 and the difference
                     // of registers 1042 and 1054, e.g. Max(1000, 1200-150) = 1050, which gives
                     // 10.50.
-                    decimal _positionMax = (decimal)Math.Max(((SELLEZO.Serial.Modbus.Rtu.Client)this.Client).Register.ReadDWord(134u) , 
-                                                            ((SELLEZO.Serial.Modbus.Rtu.Client)this.Client).Register.ReadDWord(1042u) -
-                                                            ((SELLEZO.Serial.Modbus.Rtu.Client)this.Client).Register.ReadDWord(1054u)) / 100M;
-                    this.OrigPosition.SetNumericLimit(_positionMax,
-                                                     (decimal)((SELLEZO.Serial.Modbus.Rtu.Client)this.Client).Register.ReadDWord(1058u) / 100M,
-                                                     (decimal)((SELLEZO.Serial.Modbus.Rtu.Client)this.Client).Register.ReadDWord(134u) / 100M,
+                    decimal origPositionMax = (decimal)Math.Max(this.Client.Register.ReadDWord(134u) , 
+                                                            this.Client.Register.ReadDWord(1042u) -
+                                                            this.Client.Register.ReadDWord(1054u)) / 100M;
+                    this.OrigPosition.SetNumericLimit(origPositionMax,
+                                                     (decimal)this.Client.Register.ReadDWord(1058u) / 100M,
+                                                     (decimal)this.Client.Register.ReadDWord(134u) / 100M,
                                                      true);
-                    // The push position uses _positionMax in its third slot, matching the first
+                    // The push position uses origPositionMax in its third slot, matching the first
                     // slot of OrigPosition above.
-                    this.PushToOrig.SetNumericLimit((decimal)((SELLEZO.Serial.Modbus.Rtu.Client)this.Client).Register.ReadDWord(1042u) / 100M,
-                                                     (decimal)((SELLEZO.Serial.Modbus.Rtu.Client)this.Client).Register.ReadDWord(1058u) / 100M,
-                                                     _positionMax,
+                    this.PushToOrig.SetNumericLimit((decimal)this.Client.Register.ReadDWord(1042u) / 100M,
+                                                     (decimal)this.Client.Register.ReadDWord(1058u) / 100M,
+                                                     origPositionMax,
                                                      true);
                 }
                 else
                 {
                     // With the push panel hidden, the return position falls back to the plain
                     // register values.
-                    this.OrigPosition.SetNumericLimit((decimal)((SELLEZO.Serial.Modbus.Rtu.Client)this.Client).Register.ReadDWord(1042u) / 100M,
-                                                     (decimal)((SELLEZO.Serial.Modbus.Rtu.Client)this.Client).Register.ReadDWord(1058u) / 100M,
-                                                     (decimal)((SELLEZO.Serial.Modbus.Rtu.Client)this.Client).Register.ReadDWord(134u) / 100M,
+                    this.OrigPosition.SetNumericLimit((decimal)this.Client.Register.ReadDWord(1042u) / 100M,
+                                                     (decimal)this.Client.Register.ReadDWord(1058u) / 100M,
+                                                     (decimal)this.Client.Register.ReadDWord(134u) / 100M,
                                                      true);
                 }
             }
