@@ -199,7 +199,7 @@ namespace SELLEZO.p5069_62.Ctrl
             /// <summary>
             /// Interval that splits the range into MajorGridDivision steps.
             /// </summary>
-            public double GetUintsFromLimit(double maximum, double minimum)
+            public double GetUnitsFromLimit(double maximum, double minimum)
             {
                 return Math.Abs(maximum - minimum) / MajorGridDivision;
             }

@@ -137,7 +137,7 @@ namespace SELLEZO.p5069_62.Dlg
             var interval = setup.IntervalSetup;
             if (interval.IsAuto)
             {
-                double value = Math.Round(setup.GetUintsFromLimit(setup.MaximumSetup.CurrentValue, setup.MinimumSetup.CurrentValue), setup.DecimalPlace, MidpointRounding.AwayFromZero);
+                double value = Math.Round(setup.GetUnitsFromLimit(setup.MaximumSetup.CurrentValue, setup.MinimumSetup.CurrentValue), setup.DecimalPlace, MidpointRounding.AwayFromZero);
                 interval.CurrentValue = Math.Min(interval.ManualRange.Maximum, Math.Max(interval.ManualRange.Minimum, value));
             }
             ValueChanged?.Invoke(this, EventArgs.Empty);

@@ -1225,8 +1225,8 @@ namespace SELLEZO.p5069_62.Dlg
             double newMaximum = setup.MaximumSetup.IsAuto ? mergedMonitorRange.Maximum : setup.MaximumSetup.CurrentValue;
             double newMinimum = setup.MinimumSetup.IsAuto ? mergedMonitorRange.Minimum : setup.MinimumSetup.CurrentValue;
             // The interval is clamped to ManualRange in every case. A manual interval is kept, and
-            // an auto one comes from GetUintsFromLimit, rounded to DecimalPlace.
-            double newInterval = Math.Min(setup.IntervalSetup.ManualRange.Maximum, Math.Max(setup.IntervalSetup.ManualRange.Minimum, setup.IntervalSetup.Status.Equals(WaveFormChart.Setup.StatusType.Manual) ? setup.IntervalSetup.CurrentValue : Math.Round(setup.GetUintsFromLimit(newMaximum, newMinimum), setup.DecimalPlace, MidpointRounding.AwayFromZero)));
+            // an auto one comes from GetUnitsFromLimit, rounded to DecimalPlace.
+            double newInterval = Math.Min(setup.IntervalSetup.ManualRange.Maximum, Math.Max(setup.IntervalSetup.ManualRange.Minimum, setup.IntervalSetup.Status.Equals(WaveFormChart.Setup.StatusType.Manual) ? setup.IntervalSetup.CurrentValue : Math.Round(setup.GetUnitsFromLimit(newMaximum, newMinimum), setup.DecimalPlace, MidpointRounding.AwayFromZero)));
             double autoSetpointInterval = newInterval;
             if (setup.MaximumSetup.IsAuto || setup.MinimumSetup.IsAuto)
             {
@@ -1276,7 +1276,7 @@ namespace SELLEZO.p5069_62.Dlg
             }
             else
             {
-                autoSetpointInterval = Math.Min(setup.IntervalSetup.ManualRange.Maximum, Math.Round(setup.GetUintsFromLimit(mergedMonitorRange.Maximum, mergedMonitorRange.Minimum), setup.DecimalPlace, MidpointRounding.AwayFromZero));
+                autoSetpointInterval = Math.Min(setup.IntervalSetup.ManualRange.Maximum, Math.Round(setup.GetUnitsFromLimit(mergedMonitorRange.Maximum, mergedMonitorRange.Minimum), setup.DecimalPlace, MidpointRounding.AwayFromZero));
             }
             setup.MaximumSetup.CurrentValue = newMaximum;
             setup.MinimumSetup.CurrentValue = newMinimum;
